@@ -1,0 +1,41 @@
+using System;
+using System.Collections.Generic;
+using System.Net.Http;
+using System.Threading.Tasks;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using Studio.Entities;
+using Studio.Entities.Pcl.Authenticate;
+using Core = Studio.Core;
+
+namespace Studio.Client.Api
+{
+	public class CreditService : BaseService, ICreditService
+	{
+        /// <summary>
+        /// The code is lowercased and every "orb-" is removed before it is parsed.
+        /// </summary>
+        public async Task<CustomerCredit> GetCreditFromQrcode(string barcode)
+        {
+            barcode = barcode.ToLower().Replace("orb-", string.Empty);
+            // Guid.Parse throws a FormatException on input that is not a GUID, so only a
+            // well-formed but all-zero ID reaches the else branch.
+            if (Guid.Parse(barcode) != Guid.Empty)
+            {
+                var credit = await Request<CustomerCredit>($"CustomerCredit?id={barcode}", HttpMethod.Get);
+                return credit;
+            }
+            else
+            {
+                throw new Exception("Invalid Credit");
+            }
+        }
+        public async Task<List<CustomerCredit>> GetDriverQrCodes()
+        {
+            // The credit type is fixed at 2 in the query.
+            var credit = await Request<List<CustomerCredit>>($"CustomerCredit?CreditType=2", HttpMethod.Get);
+
+            return credit;
+        }
+    }
+}

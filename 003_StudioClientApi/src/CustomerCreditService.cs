@@ -1,0 +1,39 @@
+using System;
+using System.Collections.Generic;
+using System.Net.Http;
+using System.Threading.Tasks;
+using Studio.Client.Api.Exceptions;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using Studio.Entities;
+namespace Studio.Client.Api
+{
+    public class CustomerCreditService : BaseService, ICustomerCreditService
+    {
+        public async Task<IList<CustomerCredit>> GetAllCustomerCreditAsync()
+        {
+            JArray result = await Request<JArray>("CustomerCredits", HttpMethod.Get);
+
+            return result.ToObject<IList<CustomerCredit>>();
+        }
+
+        /// <summary>
+        /// Charges the given card for the amount and returns both the new credit and the merchant
+        /// result.
+        /// </summary>
+        public async Task<(CustomerCredit, MerchantResult)> PostCustomerCreditAsync(CreditCard cardToCharge, decimal amount)
+        {
+            var bindingModel = new CustomerCreditBindingModel
+            {
+                CardId = cardToCharge.Id,
+                Amount = amount
+            };
+
+            // The doubled semicolon is only an empty statement.
+            var response = await Request<CustomerCreditResponseBindingModel>("customercredit", HttpMethod.Post,
+                    bindingModel); ;
+            // This throws if the response deserialized to null.
+            return (response.Credit, response.Result);
+        }
+    }
+}

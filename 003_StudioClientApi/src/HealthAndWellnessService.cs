@@ -1,0 +1,80 @@
+using System;
+using System.Collections.Generic;
+using System.Net.Http;
+using System.Net.Http.Headers;
+using System.Threading.Tasks;
+using Studio.Client.Api.Exceptions;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using Studio.Entities;
+namespace Studio.Client.Api
+{
+    public class HealthAndWellnessService : BaseService, IHealthAndWellnessService
+    {
+        /// <summary>
+        /// The id is sent as the body of a GET request, and the array reply is converted to a
+        /// single object.
+        /// </summary>
+        public async Task<HealthAndWellnessReward> GetChallengeRewardAsync(long id)
+        {
+            JArray result = await Request<JArray>($"HealthAndWellnessReward", HttpMethod.Get,id);
+            return result.ToObject<HealthAndWellnessReward>();
+        }
+
+        public async Task<IList<ChallengeUserState>> GetChallengesAsync()
+        {
+            JArray result = await Request<JArray>("ChallengeUserStates", HttpMethod.Get);
+            return result.ToObject<IList<ChallengeUserState>>();
+        }
+
+        /// <summary>
+        /// The single-object conversion from a JArray fails unless the JSON shapes are compatible.
+        /// </summary>
+        public async Task<ChallengeUserStateLight>GetChallengeUserStateAsync(long id)
+        {
+            JArray result = await Request<JArray>("ChallengeUserStateLight", HttpMethod.Get,id);
+            return result.ToObject<ChallengeUserStateLight>();
+        }
+
+        public async Task<ChallengeUserStateBindableLight> GetChallengeUserStateBindableLightAsync(long id)
+        {
+            // This follows the same pattern: the id goes in the body and the array reply is
+            // converted to one object.
+            JArray result = await Request<JArray>("ChallengeUserStateBindableLight", HttpMethod.Get, id);
+            return result.ToObject<ChallengeUserStateBindableLight>();
+        }
+
+        public async Task<IList<HealthAndWellnessChallenge>> GetHealthAndWellnessChallengesAsync()
+        {
+            JArray hsChallengeList = await Request<JArray>("HealthAndWellnessChallenges", HttpMethod.Get);
+            return hsChallengeList.ToObject<IList<HealthAndWellnessChallenge>>();
+        }
+
+        /// <summary>
+        /// The "histo" route returns the user's past challenges.
+        /// </summary>
+        public async Task<IList<ChallengeUserState>> GetHistoricChallengesAsync()
+        {
+            JArray challengeList = await Request<JArray>("ChallengeUserState/histo", HttpMethod.Get);
+
+            return challengeList.ToObject<IList<ChallengeUserState>>();
+        }
+
+
+
+        public async Task<IList<StepCount>> GetStepsCountsByUserAsync()
+        {
+            JArray stepcountList = await Request<JArray>("StepCounts", HttpMethod.Get);
+            return stepcountList.ToObject<IList<StepCount>>();
+        }
+
+        /// <summary>
+        /// The reply is parsed as a JArray, so a body that is not an array raises an ApiException
+        /// even after a successful POST.
+        /// </summary>
+        public async Task PostStepCountListAsync(List<StepCount> stepCountList)
+        {
+            await Request<JArray>("StepCount", HttpMethod.Post, stepCountList);
+        }
+    }
+}

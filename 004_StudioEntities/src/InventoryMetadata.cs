@@ -1,0 +1,29 @@
+using Newtonsoft.Json;
+using Studio.Entities.Helpers;
+using System;
+using System.ComponentModel.DataAnnotations;
+
+
+namespace Studio.Entities
+{
+    /// <summary>
+    /// CategoryId only has to be zero or more, so zero passes.
+    /// </summary>
+    public class InventoryMetadata
+    {
+        [Range(0, int.MaxValue, ErrorMessage = "A Category is required for the Inventory Item")]
+        public int CategoryId { get; set; }
+
+        [Required(AllowEmptyStrings = false, ErrorMessage = "Name is required")]
+        public string Name { get; set; }
+
+        /// <summary>
+        /// Both prices may be null, which skips the range check; negatives fail.
+        /// </summary>
+        [Range(0, double.MaxValue, ErrorMessage = "Invalid Price")]
+        public decimal? Price { get; set; }
+
+        [Range(0, double.MaxValue, ErrorMessage = "Invalid Price")]
+        public decimal? SuggestedRetail { get; set; }
+    }
+}
