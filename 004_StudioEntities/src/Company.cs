@@ -1,4 +1,3 @@
-using Studio.Common;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations.Schema;

@@ -1,4 +1,3 @@
-using Studio.Core.Interfaces.Entities;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;

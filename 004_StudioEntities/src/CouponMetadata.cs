@@ -1,6 +1,5 @@
 using Newtonsoft.Json;
 using Studio.Entities;
-using Studio.Entities.EbeanEnum;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;

@@ -1,5 +1,4 @@
 using Newtonsoft.Json;
-using Studio.Entities.EbeanEnum;
 using System;
 using System.ComponentModel.DataAnnotations;
 
@@ -20,7 +19,7 @@ namespace Studio.Entities
 
         public decimal? Amount { get; set; }
 
-        public Studio.Entities.EbeanEnum.CreditType CreditType { get; set; }
+        public Studio.Entities.CreditType CreditType { get; set; }
 
         
     }

@@ -36,7 +36,8 @@ namespace Studio.Entities
     public enum HeartbeatType
     {
         Device = 0,
-        Application = 1
+        Application = 1,
+        Kiosk = 2
     }
 
     

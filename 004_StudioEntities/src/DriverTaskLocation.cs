@@ -1,7 +1,6 @@
 using Newtonsoft.Json;
 using System;
 using System.ComponentModel.DataAnnotations.Schema;
-using Studio.Entities.EbeanEnum;
 
 namespace Studio.Entities
 {

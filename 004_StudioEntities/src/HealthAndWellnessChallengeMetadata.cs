@@ -1,4 +1,3 @@
-using Studio.Entities.BreakRooms;
 using System;
 using System.ComponentModel.DataAnnotations;
 

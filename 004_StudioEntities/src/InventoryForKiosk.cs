@@ -1,5 +1,4 @@
 using Newtonsoft.Json;
-using Studio.Entities.EbeanEnum;
 using System;
 
 namespace Studio.Entities

@@ -1,5 +1,4 @@
 using Studio.Entities;
-using Studio.Entities.Guids;
 using System.Collections.Generic;
 
 namespace Studio.Entities

@@ -1,5 +1,3 @@
-using Studio.Entities.BreakRooms;
-using Studio.Entities.Machines;
 using System.Collections.Generic;
 
 namespace Studio.Entities

@@ -1,4 +1,3 @@
-using Studio.Entities.EbeanEnum;
 using System;
 
 namespace Studio.Entities

@@ -1,5 +1,4 @@
 using Newtonsoft.Json;
-using Studio.Entities.EbeanEnum;
 namespace Studio.Entities
 {
     /// <summary>

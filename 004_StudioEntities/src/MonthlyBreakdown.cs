@@ -1,4 +1,3 @@
-using Studio.Entities.EbeanEnum;
 
 namespace Studio.Entities
 {

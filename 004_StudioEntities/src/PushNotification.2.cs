@@ -1,7 +1,5 @@
 using Newtonsoft.Json;
 using Newtonsoft.Json.Serialization;
-using Studio.Entities.EbeanEnum;
-using Studio.Entities.Enum;
 namespace Studio.Entities
 {
     public class PushNotification_Old

@@ -1,4 +1,3 @@
-using Studio.Entities.EbeanEnum;
 using Studio.Entities.Roles;
 
 namespace Studio.Entities.Authenticate

@@ -1,0 +1,8 @@
+namespace Studio.Client.Api.Models
+{
+    public class ImageResponse
+    {
+        public byte[] ImageData { get; set; }
+        public string MimeType { get; set; }
+    }
+}
