@@ -6,7 +6,6 @@ using Xunit;
 
 namespace Studio.Tests
 {
-    [Collection("Session")]
     public class ClientApiTests
     {
         [Fact]

@@ -18,19 +18,24 @@ namespace Studio.Client.Api
 	{
         public static string baseURL = string.Empty;
 
+        /// <summary>
+        /// Setting: the address of the Studio API; when blank, the company's own address is used.
+        /// </summary>
+        public static string ApiAddress { get; set; }
+
         public static string SubdomainName { get; set; }
         public static string AccessToken { get; set; }
         public static string RefreshToken { get; set; }
 
         /// <summary>
-        /// Each read rebuilds the address from SubdomainName and overwrites the static field; a
-        /// null SubdomainName throws here.
+        /// Each read rebuilds the address from ApiAddress or SubdomainName and overwrites the
+        /// static field; a null SubdomainName throws here unless ApiAddress is set.
         /// </summary>
         public string BaseURL
         {
             get
             {
-                baseURL = $"https://api.{SubdomainName.ToLower()}.example";
+                baseURL = string.IsNullOrWhiteSpace(ApiAddress) ? $"https://api.{SubdomainName.ToLower()}.example" : ApiAddress;
                 return baseURL;
             }
         }
