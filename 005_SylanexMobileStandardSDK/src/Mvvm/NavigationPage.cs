@@ -6,6 +6,11 @@ namespace Sylanex.Mobile.Standard.SDK.Mvvm
         public NavigationPage(Xamarin.Forms.Page root) : base(root)
         {
             Popped += (sender, e) => (e.Page?.BindingContext as ViewModelBase)?.OnPopped();
+            PoppedToRoot += (sender, e) =>
+            {
+                foreach (var page in (e as Xamarin.Forms.PoppedToRootEventArgs)?.PoppedPages ?? new Xamarin.Forms.Page[0])
+                    (page.BindingContext as ViewModelBase)?.OnPopped();
+            };
         }
     }
 }

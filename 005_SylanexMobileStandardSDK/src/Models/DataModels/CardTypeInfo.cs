@@ -45,9 +45,9 @@ namespace Sylanex.Mobile.Standard.SDK.Models.DataModels
             new CardTypeInfo(CreditCardType.Discover, 6011, 6011, 16, 19),
             new CardTypeInfo(CreditCardType.Discover, 644, 649, 16, 19),
             new CardTypeInfo(CreditCardType.Discover, 65, 65, 16, 19),
-            new CardTypeInfo(CreditCardType.DinersClub, 300, 305, 14),
-            new CardTypeInfo(CreditCardType.DinersClub, 36, 36, 14),
-            new CardTypeInfo(CreditCardType.DinersClub, 38, 39, 14),
+            new CardTypeInfo(CreditCardType.DinersClub, 300, 305, 14, 16),
+            new CardTypeInfo(CreditCardType.DinersClub, 36, 36, 14, 16),
+            new CardTypeInfo(CreditCardType.DinersClub, 38, 39, 14, 16),
             new CardTypeInfo(CreditCardType.JCB, 3528, 3589, 16, 17, 18, 19),
         };
 
