@@ -1,0 +1,6 @@
+namespace Studio.Client.Api
+{
+    public interface ILocationServiceMappingActiveProductService
+    {
+    }
+}

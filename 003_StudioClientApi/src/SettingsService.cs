@@ -1,0 +1,6 @@
+namespace Studio.Client.Api
+{
+    public class SettingsService : BaseService, ISettingsService
+    {
+    }
+}
