@@ -12,13 +12,13 @@ namespace Studio.Client.Api
     public class HealthAndWellnessService : BaseService, IHealthAndWellnessService
     {
         /// <summary>
-        /// The id is sent as the body of a GET request, and the array reply is converted to a
-        /// single object.
+        /// The id is sent as the body of a GET request, and the first element of the array reply
+        /// is returned.
         /// </summary>
         public async Task<HealthAndWellnessReward> GetChallengeRewardAsync(long id)
         {
             JArray result = await Request<JArray>($"HealthAndWellnessReward", HttpMethod.Get,id);
-            return result.ToObject<HealthAndWellnessReward>();
+            return result.First?.ToObject<HealthAndWellnessReward>();
         }
 
         public async Task<IList<ChallengeUserState>> GetChallengesAsync()
@@ -27,21 +27,18 @@ namespace Studio.Client.Api
             return result.ToObject<IList<ChallengeUserState>>();
         }
 
-        /// <summary>
-        /// The single-object conversion from a JArray fails unless the JSON shapes are compatible.
-        /// </summary>
         public async Task<ChallengeUserStateLight>GetChallengeUserStateAsync(long id)
         {
             JArray result = await Request<JArray>("ChallengeUserStateLight", HttpMethod.Get,id);
-            return result.ToObject<ChallengeUserStateLight>();
+            return result.First?.ToObject<ChallengeUserStateLight>();
         }
 
         public async Task<ChallengeUserStateBindableLight> GetChallengeUserStateBindableLightAsync(long id)
         {
-            // This follows the same pattern: the id goes in the body and the array reply is
-            // converted to one object.
+            // This follows the same pattern: the id goes in the body and the array reply's first
+            // element is returned.
             JArray result = await Request<JArray>("ChallengeUserStateBindableLight", HttpMethod.Get, id);
-            return result.ToObject<ChallengeUserStateBindableLight>();
+            return result.First?.ToObject<ChallengeUserStateBindableLight>();
         }
 
         public async Task<IList<HealthAndWellnessChallenge>> GetHealthAndWellnessChallengesAsync()
