@@ -25,7 +25,7 @@ namespace Sylanex.Mobile.Standard
         public static string DbPath { get; set; }
         public static bool IsPaymentViewDisplayed { get; set; } = true;
         public static string CurrentAppVersion { get; set; }
-        IList<TypeInfo> Views { get; set; }
+        IList<TypeInfo> Views => bootstrapper.Views;
 
         /// <summary>
         /// Shared state is static and set before the bootstrapper runs, so anything the
@@ -95,8 +95,8 @@ namespace Sylanex.Mobile.Standard
             // The refresh is started and not awaited, so the root page is returned at once and may
             // first show profile values stored earlier.
             RefreshUsersInformation().GetAwaiter();
-            // This passes the Views property, not the views parameter; Views is never assigned
-            // here, so RootPage receives null unless it is set elsewhere.
+            // Views is the bootstrapper's list of plugin view models, the same list as the views
+            // parameter, so the menu built after a later sign-in (RefreshView) gets it too.
             return new RootPage(sylanexServices, Views) { Title = "Bririvex", Icon = "menu.png" };
         }
         
@@ -107,7 +107,7 @@ namespace Sylanex.Mobile.Standard
         public void RefreshView()
         {
             // MainPage is replaced, so the work runs on the UI thread.
-            Device.BeginInvokeOnMainThread(async () =>
+            Xamarin.Forms.Device.BeginInvokeOnMainThread(async () =>
             {
                 try
                 {

@@ -19,7 +19,7 @@ namespace Sylanex.Mobile.Standard.Services
 
         public DataAccessHelpers(DatabaseOption option)
         {
-            _db = new SQLiteConnection(DatabasePath(option), true, null);
+            _db = new SQLiteConnection(DatabasePath(option), true);
 
         }
 

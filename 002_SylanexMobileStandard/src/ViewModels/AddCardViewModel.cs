@@ -1,6 +1,5 @@
 using Acr.UserDialogs;
 using Autofac;
-using Sylanex.Mobile.Standard.SDK.HttpServices;
 using Sylanex.Mobile.Standard.SDK.Models.DataModels;
 using Sylanex.Mobile.Standard.SDK.Models.Enums;
 using Sylanex.Mobile.Standard.SDK.Mvvm;

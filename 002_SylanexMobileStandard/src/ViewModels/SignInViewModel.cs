@@ -160,7 +160,7 @@ namespace Sylanex.Mobile.Standard.ViewModels
                                 // must not block sign-in, so every exception is swallowed.
                                 try
                                 {
-                                    var service = SDK.Mvvm.CoreAutofacBootstrapper.Container.Resolve<IDeviceService>();
+                                    var service = SDK.Mvvm.CoreAutofacBootstrapper.Container.Resolve<Studio.Client.Api.IDeviceService>();
                                     var deviceId = this.sylanexServices.Database.Get(AppProperty.DeviceId);
                                     await service.EditDeviceUserId(new { deviceId, userId = authenticateResponse.UserId });
                                 }

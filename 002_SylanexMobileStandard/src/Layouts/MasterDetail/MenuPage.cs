@@ -1,10 +1,6 @@
 using Autofac;
 using ImageCircle.Forms.Plugin.Abstractions;
-using Sylanex.Mobile.Standard.SDK.Exceptions;
 using Sylanex.Mobile.Standard.SDK.Extentions;
-using Sylanex.Mobile.Standard.SDK.Models;
-using Sylanex.Mobile.Standard.SDK.Models.Attributes;
-using Sylanex.Mobile.Standard.SDK.Models.DataSet;
 using Sylanex.Mobile.Standard.SDK.Models.Enums;
 using Sylanex.Mobile.Standard.SDK.Mvvm;
 using Sylanex.Mobile.Standard.SDK.Services;

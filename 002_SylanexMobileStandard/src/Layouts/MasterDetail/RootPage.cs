@@ -1,8 +1,6 @@
 using Acr.UserDialogs;
 using Autofac;
 using Sylanex.Mobile.Standard.SDK.Extentions;
-using Sylanex.Mobile.Standard.SDK.Models;
-using Sylanex.Mobile.Standard.SDK.Models.Attributes;
 using Sylanex.Mobile.Standard.SDK.Models.Enums;
 using Sylanex.Mobile.Standard.SDK.Mvvm;
 using Sylanex.Mobile.Standard.SDK.Services;
@@ -85,7 +83,7 @@ namespace Sylanex.Mobile.Standard.Layouts.MasterDetail
                         clientPlaform = Studio.Entities.Platform.Android;
                         break;
                     case Plugin.DeviceInfo.Abstractions.Platform.iOS:
-                        clientPlaform = Studio.Entities.Platform.IOS;
+                        clientPlaform = Studio.Entities.Platform.iOS;
                         break;
                 }
 

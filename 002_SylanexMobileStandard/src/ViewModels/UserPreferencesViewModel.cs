@@ -1,0 +1,11 @@
+using Sylanex.Mobile.Standard.SDK.Models.Enums;
+using Sylanex.Mobile.Standard.SDK.Mvvm;
+using Sylanex.Mobile.Standard.SDK.Mvvm.Attributes;
+
+namespace Sylanex.Mobile.Standard.ViewModels
+{
+    [PluginIdentifier(PluginType.SettingsFoodPreferences)]
+    public class UserPreferencesViewModel : ViewModelBase
+    {
+    }
+}

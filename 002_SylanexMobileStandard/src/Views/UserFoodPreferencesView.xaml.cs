@@ -1,0 +1,12 @@
+using Xamarin.Forms;
+
+namespace Sylanex.Mobile.Standard.Views
+{
+    public partial class UserFoodPreferencesView : ContentPage
+    {
+        public UserFoodPreferencesView()
+        {
+            InitializeComponent();
+        }
+    }
+}
