@@ -155,6 +155,13 @@ namespace Sylanex.Mobile.Standard.ViewModels
                                 this.sylanexServices.Database.Set(AppProperty.DisplayName, authenticateResponse.userName);
                                 this.sylanexServices.Database.Set(AppProperty.Token, authenticateResponse.access_token);
                                 this.sylanexServices.Database.Set(AppProperty.RefreshToken, authenticateResponse.refresh_token);
+                                this.sylanexServices.Database.Set(AppProperty.CompanyName, Studio.Client.Api.BaseService.SubdomainName);
+
+                                // The static tokens on BaseService are used by later API calls in
+                                // this session. The database copies are what survive a restart.
+                                // They are set before the device link, which needs the bearer token.
+                                Studio.Client.Api.BaseService.AccessToken = authenticateResponse.access_token;
+                                Studio.Client.Api.BaseService.RefreshToken = authenticateResponse.refresh_token;
 
                                 // Linking the device to the user is best effort. A failure here
                                 // must not block sign-in, so every exception is swallowed.
@@ -168,11 +175,6 @@ namespace Sylanex.Mobile.Standard.ViewModels
                                 {
                                     //do nothing
                                 }
-
-                                // The static tokens on BaseService are used by later API calls in
-                                // this session. The database copies are what survive a restart.
-                                Studio.Client.Api.BaseService.AccessToken = authenticateResponse.access_token;
-                                Studio.Client.Api.BaseService.RefreshToken = authenticateResponse.refresh_token;
 
                                 // Storing the first name is also best effort. A failure leaves the
                                 // user signed in without it.

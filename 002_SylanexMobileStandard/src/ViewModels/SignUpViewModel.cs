@@ -198,6 +198,8 @@ namespace Sylanex.Mobile.Standard.ViewModels
 									sylanexServices.UserDialogs.ShowLoading("Processing ...");
 									try
 									{
+										// The account is made at the company sign-in uses; a fresh install has none set yet.
+										BaseService.SubdomainName = "Bririvex";
 										var state = await CoreAutofacBootstrapper.Container.Resolve<ISignUpService>()
 											 .SignupAsync(FirstName, LastName, Email, Password);
 
@@ -213,7 +215,7 @@ namespace Sylanex.Mobile.Standard.ViewModels
 											// asked to type them again.
 											sylanexServices.UserDialogs.ShowLoading("loading ...");
 
-											var response = await sylanexServices.AuthenticateService.Login("Leanbox", Email, Password);
+											var response = await sylanexServices.AuthenticateService.Login("Bririvex", Email, Password);
 											if (response != null)
 											{
 												// Login is treated as failed only when both tokens
@@ -233,6 +235,7 @@ namespace Sylanex.Mobile.Standard.ViewModels
 													sylanexServices.Database.Set(AppProperty.Email, response.userName);
 													sylanexServices.Database.Set(AppProperty.AccessToken, response.access_token);
 													sylanexServices.Database.Set(AppProperty.RefreshToken, response.refresh_token);
+													sylanexServices.Database.Set(AppProperty.CompanyName, BaseService.SubdomainName);
 
 													BaseService.AccessToken = response.access_token;
 													BaseService.RefreshToken = response.refresh_token;
