@@ -20,7 +20,7 @@ namespace Sylanex.Mobile.Standard.ViewModels
         private string requestRefundButtonText;
         private RefundType selectOption;
         private bool isOther;
-        private bool isRequestButtonEnabled;
+        private bool isRequestButtonEnabled = true;
         /// <summary>
         /// Set once in the constructor; the async lambda runs as async void, so only the try blocks
         /// inside it catch exceptions.
