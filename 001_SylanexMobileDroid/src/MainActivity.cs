@@ -6,7 +6,6 @@ using Android.Content;
 using Android.Content.PM;
 using Android.OS;
 using Android.Runtime;
-using Android.Gms.Common.Apis;
 using Android.Gms.Common;
 using Android.Util;
 using Autofac;
@@ -356,7 +355,7 @@ namespace Sylanex.Mobile.Droid
 
                         // urlId must be an absolute URI. A relative or malformed value makes new
                         // Uri throw, which is caught here, and HideLoading still runs.
-                        Device.OpenUri(new Uri(urlId));
+                        Xamarin.Forms.Device.OpenUri(new Uri(urlId));
                     }
                     catch (Exception) { }
 

@@ -33,7 +33,20 @@ namespace Studio.Entities
 
         TransactionRefund = 5,
 
-        CompanyCreditReload = 6
+        CompanyCreditReload = 6,
+
+        // The names the Android head switches on; each means the member it equals.
+        BasicText = Text,
+        RateProduct = FoodRating,
+        RateItemFromTransaction = FoodRating,
+        RefillMobileService = Restock,
+        BrowserUrl = Browser,
+        TransactionRefunded = TransactionRefund,
+        CreditReload = CompanyCreditReload,
+        ReloadCreditAmount = CompanyCreditReload,
+
+        DepositNotification = 7,
+        DisplayInInbox = 8
     }
 
     /// <summary>

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using Android.Graphics;
 using Android.Widget;
 using Sylanex.Mobile.Droid.Effects;
-using Sylanex.Mobile.Standard.Effects;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 

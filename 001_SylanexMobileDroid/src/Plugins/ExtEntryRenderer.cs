@@ -4,6 +4,8 @@ using Sylanex.Mobile.Standard.SDK.Controls;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: ExportRenderer(typeof(LineEntry), typeof(Sylanex.Mobile.Droid.Plugins.ExtEntryRenderer))]
+
 namespace Sylanex.Mobile.Droid.Plugins
 {
     public class ExtEntryRenderer : Xamarin.Forms.Platform.Android.EntryRenderer

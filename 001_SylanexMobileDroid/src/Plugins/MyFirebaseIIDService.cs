@@ -3,7 +3,7 @@ using Android.Content.PM;
 using Android.Util;
 using Firebase.Iid;
 using Sylanex.Mobile.Standard.SDK.Models.Enums;
-using Sylanex.Mobile.Standard.SDK.Services;
+using Sylanex.Mobile.Standard.Services;
 
 
 namespace Sylanex.Mobile.Droid.Plugins

@@ -2,7 +2,6 @@ using Android.App;
 using Android.Content;
 using Android.Graphics;
 using Android.Support.V4.App;
-using Android.Support.V4.Content;
 using Autofac;
 using Firebase.Messaging;
 using Sylanex.Mobile.Standard;

@@ -2,6 +2,8 @@ using Android.App;
 using Android.Telephony;
 using Sylanex.Mobile.Standard.SDK.Services;
 
+[assembly: Xamarin.Forms.Dependency(typeof(Sylanex.Mobile.Droid.Plugins.SmsService_Droid))]
+
 namespace Sylanex.Mobile.Droid.Plugins
 {
     public class SmsService_Droid : ISmsService
