@@ -19,12 +19,12 @@ namespace Sylanex.Mobile.Droid
 
 			Intent intent = new Intent(this, typeof(MainActivity));
 
-            // nameof gives the keys "type", "notificationValue" and "notificationId", the same
+            // The keys "type", "notificationValue" and "notificationId" are the same
             // keys the messaging service writes.
-            var type = Intent.GetStringExtra(nameof(type));
+            var type = Intent.GetStringExtra("type");
             var parseOutcome = System.Enum.TryParse<PushNotificationType>(type, out var pushNotificationType);
-            var notificationValue = Intent.GetStringExtra(nameof(notificationValue));
-            var notificationId = Intent.GetStringExtra(nameof(notificationId));
+            var notificationValue = Intent.GetStringExtra("notificationValue");
+            var notificationId = Intent.GetStringExtra("notificationId");
             // Extras are forwarded only for a parseable type and a non-blank id; notificationValue
             // may be null.
             if (parseOutcome && !string.IsNullOrWhiteSpace(notificationId))

@@ -11,17 +11,6 @@ using AView = Android.Views.View;
 
 [assembly: ExportRenderer(typeof(Entry), typeof(EntryRenderer))]
 [assembly: ExportRenderer(typeof(Label), typeof(LabelRenderer))]
-namespace Xamarin.Forms
-{
-    [AttributeUsage(AttributeTargets.Assembly, AllowMultiple = true)]
-    public sealed class ExportRendererAttribute : HandlerAttribute
-    {
-        public ExportRendererAttribute(Type handler, Type target) : base(handler, target)
-        {
-        }
-    }
-}
-
 namespace Xamarin.Forms.Platform.Android
 {
     public class ElementChangedEventArgs<TElement> : EventArgs where TElement : Element
