@@ -11,16 +11,19 @@ using Android.App;
 using Android.Content;
 using Android.Host;
 using Android.Telephony;
+using Autofac;
 using Firebase.Iid;
 using Firebase.Messaging;
 using Studio.Client.Api;
 using Sylanex.Mobile.Droid;
 using Sylanex.Mobile.Droid.Plugins;
+using Sylanex.Mobile.Standard.SDK.Mvvm;
+using Sylanex.Mobile.Standard.ViewModels;
 
 static class Program
 {
     const string Usage = "usage: AndroidHost [--api URL] [--data DIR] [--token FCM_TOKEN] [--version NAME]\n" +
-        "  [--type T --notificationValue V --notificationId N] [--push key=value ...] [--tap]";
+        "  [--type T --notificationValue V --notificationId N] [--email E --password P] [--push key=value ...] [--tap]";
 
     static int Main(string[] args)
     {
@@ -59,6 +62,17 @@ static class Program
             if (options.ContainsKey(key))
                 launch.PutExtra(key, options[key]);
         Phone.StartActivity(launch);
+
+        // The user signs in on the page the app shows.
+        if (options.ContainsKey("email"))
+        {
+            var signIn = CoreAutofacBootstrapper.Container.Resolve<SignInViewModel>();
+            signIn.Email = options["email"];
+            signIn.Password = Option("password", "");
+            signIn.SignInCommand.Execute(null);
+            for (int i = 0; i < 100 && !(Xamarin.Forms.Application.Current.MainPage is Xamarin.Forms.MasterDetailPage); i++)
+                Thread.Sleep(100);
+        }
 
         if (push.Count > 0)
         {
