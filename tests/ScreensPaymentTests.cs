@@ -57,7 +57,13 @@ namespace Studio.Tests
             }
             StripeService.ApiBase = server.Url;
             Forms.Init(new Android.Content.Context(), null);
-            return new App(App.DbPath, typeof(PaymentViewModel), "UA-TEST", "BririVex App", "id", "2.0");
+            var app = new App(App.DbPath, typeof(PaymentViewModel), "UA-TEST", "BririVex App", "id", "2.0");
+            if (signedIn)
+            {
+                // The menu's start shows the day's announcement; its alert comes before the screen's own.
+                await Until(() => Alerts().Any(a => a.StartsWith("What's new")));
+            }
+            return app;
         }
 
         static IContainer Container => CoreAutofacBootstrapper.Container;
@@ -210,22 +216,12 @@ namespace Studio.Tests
             Assert.Equal((1001L, "Incorrect_Charge", 1L), (request.TransactionId, request.RefundType, request.UserId));
         }
 
-        /// <summary>The phone's text messages, registered in DependencyService as the Android head registers its own.</summary>
-        public class TextMessages : ISmsService
-        {
-            public static readonly List<string> Sent = new List<string>();
-
-            public void SendSMS(string to, string body)
-            {
-                Sent.Add(to + ": " + body);
-            }
-        }
-
         [Fact]
         public async Task RefundForOtherNeedsTextAndAnUnreachableServerOffersATextMessageThatIsSent()
         {
-            DependencyService.Register<ISmsService, TextMessages>();
-            TextMessages.Sent.Clear();
+            // The Android head's text messages, as its [assembly: Dependency] registers them.
+            DependencyService.Register<ISmsService, Sylanex.Mobile.Droid.Plugins.SmsService_Droid>();
+            Android.Telephony.SmsManager.Default.Sent.Clear();
             var app = await Start(signedIn: true);
             var (page, _) = await OpenRefund(app);
             var other = page.FindByName<Entry>("OtherReasonEntry");
@@ -248,9 +244,9 @@ namespace Studio.Tests
 
             var offer = UserDialogs.Shown.Single(d => d.Kind == "Confirm");
             Assert.Equal(("Cannot reach the server", true), (offer.Title, offer.Answer));
-            var text = Assert.Single(TextMessages.Sent);
-            Assert.StartsWith("5550100199: ", text);
-            Assert.EndsWith("ID : 1 at , i would like to request a refund because of Other - Wrong item", text);
+            var text = Assert.Single(Android.Telephony.SmsManager.Default.Sent);
+            Assert.Equal("5550100199", text.To);
+            Assert.EndsWith("ID : 1 at , i would like to request a refund because of Other - Wrong item", text.Text);
             Assert.Empty(server.Store.RefundRequests);
             Assert.True(button.IsEnabled);
         }
