@@ -6,12 +6,15 @@ using System.Net;
 using System.Net.Sockets;
 using System.Threading;
 using Acr.UserDialogs;
+using Android.Content;
+using Android.Host;
 using Autofac;
 using Studio.Client.Api;
 using Studio.Entities;
+using Sylanex.Mobile.Droid;
+using Sylanex.Mobile.Droid.Local;
 using Sylanex.Mobile.Standard;
 using Sylanex.Mobile.Standard.Layouts.MasterDetail;
-using Sylanex.Mobile.Standard.SDK.Models.DataModels;
 using Sylanex.Mobile.Standard.SDK.Models.Enums;
 using Sylanex.Mobile.Standard.SDK.Mvvm;
 using Sylanex.Mobile.Standard.SDK.Services;
@@ -26,24 +29,19 @@ using MenuItem = Sylanex.Mobile.Standard.Layouts.MasterDetail.MenuItem;
 namespace Studio.Tests
 {
     /// <summary>
-    /// Sign in, sign up and the menu (M2-M6): each test starts the app on a new install (tables made
-    /// as the Android head's DatabaseSetup makes them, no company chosen yet) against a fresh
-    /// stand-in Studio API; the phone has internet unless a test turns it off.
+    /// Sign in, sign up and the menu (M2-M6): each test is a new install (its data folder made as
+    /// the Android head makes it, no company chosen yet) started through MainActivity on the phone
+    /// stand-in, against a fresh stand-in Studio API; the phone has internet unless a test turns it off.
     /// </summary>
     public class ScreensAccountTests : ClientApiServerTests, IDisposable
     {
         const string Announced = "You can now pay with credits at every market.";
-        readonly string folder = Directory.CreateTempSubdirectory("screens").FullName;
+        readonly string oldHome = Environment.GetEnvironmentVariable("HOME");
 
         public ScreensAccountTests()
         {
-            App.DbPath = folder;
-            var properties = new DataAccessHelpers<DatabaseProperty>(DatabaseOption.Sylanex);
-            properties.CreateTable();
-            properties.Close();
-            var pages = new DataAccessHelpers<Pages>(DatabaseOption.Sylanex);
-            pages.CreateTable();
-            pages.Close();
+            Environment.SetEnvironmentVariable("HOME", Directory.CreateTempSubdirectory("screens").FullName);
+            DatabaseSetup.Init();
             BaseService.SubdomainName = null;
             App.IsPaymentViewDisplayed = true;
             UserDialogs.Clear();
@@ -55,13 +53,17 @@ namespace Studio.Tests
         public new void Dispose()
         {
             Connectivity.HostNetworkAccess = null;
+            Environment.SetEnvironmentVariable("HOME", oldHome);
             base.Dispose();
         }
 
-        App Start(string version = "2.0")
+        /// <summary>The app launched (a new process) with the given installed version.</summary>
+        static App Start(string version = "2.0")
         {
-            Forms.Init(new Android.Content.Context(), null);
-            return new App(folder, typeof(PaymentViewModel), "UA-TEST", "BririVex App", "id", version);
+            Phone.Reset();
+            Phone.VersionName = version;
+            Phone.StartActivity(new Intent(Android.App.Application.Context, typeof(MainActivity)));
+            return (App)Xamarin.Forms.Application.Current;
         }
 
         /// <summary>What an earlier sign-in as Ana left in the store.</summary>
@@ -117,6 +119,7 @@ namespace Studio.Tests
         [Fact]
         public void M2_SignInFromTheWelcomePageStoresTheSessionLinksTheDeviceAndShowsTheMenu()
         {
+            // The phone's registration from an earlier launch.
             lock (server.Store)
                 server.Store.Devices.Add(new Studio.Entities.Device { Id = 77 });
             new DatabaseService().Set(AppProperty.DeviceId, "77");
@@ -342,7 +345,7 @@ namespace Studio.Tests
             StartAndWait("2.0", 2);
             StartAndWait("2.0", 3);
             lock (server.Store)
-                server.Store.Announcements.Add(new Announcement { Platform = Platform.Android, Version = "2.0", Title = "News", Message = "Cards are back.", DateCreated = new DateTime(2024, 6, 1) });
+                server.Store.Announcements.Add(new Announcement { Platform = Studio.Entities.Platform.Android, Version = "2.0", Title = "News", Message = "Cards are back.", DateCreated = new DateTime(2024, 6, 1) });
             StartAndWait("2.0", 4);
             Assert.Equal(new[] { Announced, "Cards are back." }, Alerts);
             Assert.Equal(new DateTime(2024, 6, 1), DateTime.Parse(Store.Get(AppProperty.UpgradeShownOn)));
