@@ -54,6 +54,9 @@ static class Program
         Directory.CreateDirectory(data);
         Environment.SetEnvironmentVariable("HOME", data);
         BaseService.ApiAddress = Option("api", Environment.GetEnvironmentVariable("STUDIO_API_URL"));
+        // The stand-in Studio API also answers Stripe's card token call.
+        if (BaseService.ApiAddress != null)
+            Sylanex.Mobile.Standard.SDK.Services.StripeService.ApiBase = BaseService.ApiAddress;
         Phone.VersionName = Option("version", Phone.VersionName);
         FirebaseInstanceId.Instance.Token = Option("token", "fcm-" + Guid.NewGuid().ToString("N"));
 
