@@ -28,7 +28,7 @@ namespace Studio.Tests
             BaseService.RefreshToken = response.refresh_token;
         }
 
-        public void Dispose()
+        public virtual void Dispose()
         {
             BaseService.ApiAddress = null;
             BaseService.SubdomainName = null;

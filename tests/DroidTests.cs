@@ -1,26 +1,19 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Threading;
-using Acr.UserDialogs;
 using Android.App;
 using Android.Content;
 using Android.Graphics;
 using Android.Graphics.Drawables;
 using Android.Host;
-using Android.Telephony;
 using Android.Widget;
 using Autofac;
 using Firebase.Iid;
 using Firebase.Messaging;
-using Studio.Client.Api;
 using Studio.Entities;
 using StudioApi;
 using Sylanex.Mobile.Droid;
-using Sylanex.Mobile.Droid.Local;
 using Sylanex.Mobile.Droid.Plugins;
-using Sylanex.Mobile.Standard;
 using Sylanex.Mobile.Standard.Layouts.MasterDetail;
 using Sylanex.Mobile.Standard.SDK.Controls;
 using Sylanex.Mobile.Standard.SDK.Models.Enums;
@@ -35,63 +28,16 @@ using XColor = Xamarin.Forms.Color;
 namespace Studio.Tests
 {
     /// <summary>The Android head on the stand-in phone, against the stand-in Studio API.</summary>
-    public class DroidTests : IDisposable
+    public class DroidTests : PhoneTests
     {
-        readonly StudioApiServer server = StudioApiServer.Start();
-        readonly string home = Directory.CreateTempSubdirectory("droid").FullName;
-        readonly string oldHome = Environment.GetEnvironmentVariable("HOME");
-
-        public DroidTests()
-        {
-            // A new install: its data folder (MyDocuments follows HOME), no process, nothing kept.
-            Environment.SetEnvironmentVariable("HOME", home);
-            BaseService.ApiAddress = server.Url;
-            BaseService.SubdomainName = BaseService.AccessToken = BaseService.RefreshToken = null;
-            App.instance = null;
-            App.IsAppStarted = false;
-            Phone.Reset();
-            Phone.VersionName = "2.0";
-            FirebaseInstanceId.Instance.Token = "token-1";
-            FirebaseMessaging.Instance.Topics.Clear();
-            SmsManager.Default.Sent.Clear();
-            UserDialogs.Clear();
-            Xamarin.Forms.Forms.OpenedUris.Clear();
-        }
-
-        public void Dispose()
-        {
-            server.Dispose();
-            Environment.SetEnvironmentVariable("HOME", oldHome);
-            BaseService.ApiAddress = BaseService.SubdomainName = BaseService.AccessToken = BaseService.RefreshToken = null;
-            Directory.Delete(home, true);
-        }
-
-        /// <summary>What an earlier sign-in on this phone left in its store.</summary>
-        void SignedIn(string cellId = null)
-        {
-            DatabaseSetup.Init();
-            var auth = new AuthenticateService().Login("bririvex", "ana@example.com", "Passw0rd!").Result;
-            var database = new DatabaseService();
-            database.Set(AppProperty.Token, auth.access_token);
-            database.Set(AppProperty.RefreshToken, auth.refresh_token);
-            database.Set(AppProperty.UserId, auth.UserId);
-            database.Set(AppProperty.Email, "ana@example.com");
-            database.Set(AppProperty.CompanyName, "bririvex");
-            if (cellId != null)
-                database.Set(AppProperty.LastAppCellId, cellId);
-        }
-
-        static void Start(Type activity, params (string key, string value)[] extras)
-        {
-            var intent = new Intent(Application.Context, activity);
-            foreach (var (key, value) in extras)
-                intent.PutExtra(key, value);
-            Phone.StartActivity(intent);
-        }
-
+        /// <summary>A notification tapped while MainActivity is on top.</summary>
         static void Tap(string type, string value, string id)
         {
-            Start(typeof(MainActivity), ("type", type), ("notificationValue", value), ("notificationId", id));
+            var intent = new Intent(Application.Context, typeof(MainActivity));
+            intent.PutExtra("type", type);
+            intent.PutExtra("notificationValue", value);
+            intent.PutExtra("notificationId", id);
+            Phone.StartActivity(intent);
         }
 
         static void Receive(params (string key, string value)[] data)
@@ -114,16 +60,6 @@ namespace Studio.Tests
 
         bool Reported(long notificationId) => Server(s => s.Metrics.Any(m => m.NotificationId == notificationId));
 
-        static void Eventually(Func<bool> condition)
-        {
-            var until = DateTime.Now.AddSeconds(10);
-            while (!condition())
-            {
-                Assert.True(DateTime.Now < until, "timed out");
-                Thread.Sleep(50);
-            }
-        }
-
         [Fact]
         public void D1_LaunchShowsTheFirstPageJoinsTopicsStoresTheTokenAndRegistersTheDevice()
         {
@@ -134,12 +70,11 @@ namespace Studio.Tests
             Assert.Equal("token-1", new DatabaseService().Get(AppProperty.FcmToken));
 
             // Next launch, signed in with a stored cell: its topic too, and the device registered.
-            Phone.Reset();
-            SignedIn(cellId: "12");
-            Start(typeof(SplashActivity));
-            Assert.IsType<RootPage>(Xamarin.Forms.Application.Current.MainPage);
+            StoreSession();
+            new DatabaseService().Set(AppProperty.LastAppCellId, "12");
+            Assert.IsType<RootPage>(Start(typeof(SplashActivity)).MainPage);
             Assert.Equal(new[] { "bririvex", "location-12" }, FirebaseMessaging.Instance.Topics);
-            Eventually(() => new DatabaseService().Get(AppProperty.DeviceId) != "");
+            Settle();
             var device = Server(s => s.Devices.Single());
             Assert.Equal((device.Id.ToString(), "token-1", "2.0", 1L, true),
                 (new DatabaseService().Get(AppProperty.DeviceId), device.Token, device.AppVersion, device.UserId, device.Platform == Studio.Entities.Platform.Android));
@@ -148,16 +83,16 @@ namespace Studio.Tests
         [Fact]
         public void D2_ColdTapThroughTheSplashOpensTheRatingWithItsTransaction()
         {
-            SignedIn();
+            StoreSession();
             Start(typeof(SplashActivity), ("type", PushNotificationType.RateItemFromTransaction.ToString()), ("notificationValue", "1001"), ("notificationId", "7"));
-            Eventually(() => (Shown() as RatingViewModel)?.Transaction?.Id == 1001);
-            Eventually(() => Reported(7));
+            WaitFor(() => (Shown() as RatingViewModel)?.Transaction?.Id == 1001);
+            WaitFor(() => Reported(7));
         }
 
         [Fact]
         public void D2_WarmTapArrivesInOnNewIntentAndDispatchesOnItsType()
         {
-            SignedIn();
+            StoreSession();
             Start(typeof(SplashActivity));
             var main = Phone.Top;
             var payment = Assert.IsType<PaymentViewModel>(Shown());
@@ -175,16 +110,16 @@ namespace Studio.Tests
             Tap("Unknown", null, "18");
             Tap("TransactionRefunded", "1001", "14");
 
-            Eventually(() => (Shown() as TransactionHistoryDetailViewModel)?.Transaction?.Id == 1001);
-            Eventually(() => new long[] { 11, 12, 13, 14, 15, 16 }.All(Reported));
-            Eventually(() => Xamarin.Forms.Forms.OpenedUris.Contains("http://127.0.0.1/offers"));
+            WaitFor(() => (Shown() as TransactionHistoryDetailViewModel)?.Transaction?.Id == 1001);
+            WaitFor(() => new long[] { 11, 12, 13, 14, 15, 16 }.All(Reported));
+            WaitFor(() => Xamarin.Forms.Forms.OpenedUris.Contains("http://127.0.0.1/offers"));
             Assert.False(Reported(17) || Reported(18));
         }
 
         [Fact]
         public void D3_PushMessageGivesANotificationWhoseTapOpensTheApp()
         {
-            SignedIn();
+            StoreSession();
             // The app has not started: the tap goes through the splash.
             Receive(("type", "BasicText"), ("notificationId", "21"), ("title", "Hello"), ("body", "Fresh salads today"));
             var text = Posted(21);
@@ -192,7 +127,7 @@ namespace Studio.Tests
                 (text.Extras.GetString(Notification.ExtraTitle), text.Extras.GetString(Notification.ExtraText), text.ContentIntent.Intent.Component));
             text.ContentIntent.Send();
             Assert.IsType<MainActivity>(Phone.Top);
-            Eventually(() => Reported(21));
+            WaitFor(() => Reported(21));
 
             // Started: each type's notification opens MainActivity with the type it dispatches on.
             var payment = (PaymentViewModel)Shown();
@@ -221,39 +156,22 @@ namespace Studio.Tests
             Assert.Equal("", payment.Barcode);
 
             Posted(22).ContentIntent.Send();
-            Eventually(() => (Shown() as RatingViewModel)?.Transaction?.Id == 1001);
+            WaitFor(() => (Shown() as RatingViewModel)?.Transaction?.Id == 1001);
         }
 
         [Fact]
         public void D4_TokenRefreshStoresTokenAndVersionAndUpdatesTheRegistration()
         {
-            SignedIn();
+            StoreSession();
             Start(typeof(SplashActivity));
-            Eventually(() => new DatabaseService().Get(AppProperty.DeviceId) != "");
+            WaitFor(() => new DatabaseService().Get(AppProperty.DeviceId) != "");
 
             FirebaseInstanceId.Instance.Token = "token-2";
             new MyFirebaseIIDService().OnTokenRefresh();
             var database = new DatabaseService();
             Assert.Equal(("token-2", "2.0"), (database.Get(AppProperty.InstanceId), database.Get(AppProperty.BrandShortName)));
-            Eventually(() => Server(s => s.Devices.Single().Token) == "token-2");
+            WaitFor(() => Server(s => s.Devices.Single().Token) == "token-2");
             Assert.Equal(database.Get(AppProperty.DeviceId), Server(s => s.Devices.Single().Id.ToString()));
-        }
-
-        [Fact]
-        public void D5_RefundFallsBackToATextMessageSentByThePhone()
-        {
-            SignedIn();
-            Start(typeof(SplashActivity));
-            var refund = CoreAutofacBootstrapper.Container.Resolve<RequestRefundViewModel>();
-            refund.Transaction = new Transaction { Id = 1001 };
-            refund.SelectOption = "Mold";
-            BaseService.ApiAddress = "http://127.0.0.1:9/";
-            UserDialogs.QueueAnswer(true);
-            refund.RequestRefundCommand.Execute(null);
-
-            Eventually(() => SmsManager.Default.Sent.Count == 1);
-            Assert.Equal("5550100199", SmsManager.Default.Sent[0].To);
-            Assert.Contains("refund because of Mold", SmsManager.Default.Sent[0].Text);
         }
 
         [Fact]

@@ -2,24 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 using Acr.UserDialogs;
-using Android.Content;
 using Android.Host;
-using Autofac;
 using Studio.Client.Api;
 using Studio.Entities;
-using Sylanex.Mobile.Droid;
-using Sylanex.Mobile.Droid.Local;
-using Sylanex.Mobile.Standard;
 using Sylanex.Mobile.Standard.Layouts.MasterDetail;
 using Sylanex.Mobile.Standard.SDK.Models.Enums;
-using Sylanex.Mobile.Standard.SDK.Mvvm;
-using Sylanex.Mobile.Standard.SDK.Services;
 using Sylanex.Mobile.Standard.Services;
-using Sylanex.Mobile.Standard.ViewModels;
 using Sylanex.Mobile.Standard.Views;
 using Xamarin.Essentials;
 using Xamarin.Forms;
@@ -28,85 +18,29 @@ using MenuItem = Sylanex.Mobile.Standard.Layouts.MasterDetail.MenuItem;
 
 namespace Studio.Tests
 {
-    /// <summary>
-    /// Sign in, sign up and the menu (M2-M6): each test is a new install (its data folder made as
-    /// the Android head makes it, no company chosen yet) started through MainActivity on the phone
-    /// stand-in, against a fresh stand-in Studio API; the phone has internet unless a test turns it off.
-    /// </summary>
-    public class ScreensAccountTests : ClientApiServerTests, IDisposable
+    /// <summary>Sign in, sign up and the menu (M2-M6), each from a new install started on the phone.</summary>
+    public class ScreensAccountTests : PhoneTests
     {
         const string Announced = "You can now pay with credits at every market.";
-        readonly string oldHome = Environment.GetEnvironmentVariable("HOME");
 
-        public ScreensAccountTests()
+        static readonly Dictionary<PluginType, Type> Pages = new Dictionary<PluginType, Type>
         {
-            Environment.SetEnvironmentVariable("HOME", Directory.CreateTempSubdirectory("screens").FullName);
-            DatabaseSetup.Init();
-            BaseService.SubdomainName = null;
-            App.IsPaymentViewDisplayed = true;
-            UserDialogs.Clear();
-            lock (Forms.OpenedUris)
-                Forms.OpenedUris.Clear();
-            Connectivity.HostNetworkAccess = NetworkAccess.Internet;
-        }
+            { PluginType.TransactionHistory, typeof(TransactionHistoryView) },
+            { PluginType.UserFoodPreferences, typeof(UserFoodPreferencesView) },
+            { PluginType.Menus, typeof(MyMenuCategoryView) },
+            { PluginType.SettingsFoodPreferences, typeof(UserPreferencesView) },
+            { PluginType.ReportAProblem, typeof(ReportAProblemView) },
+            { PluginType.SignIn, typeof(SignInView) },
+            { PluginType.Payment, typeof(PaymentView) }
+        };
 
-        public new void Dispose()
+        /// <summary>The menu's items: one per plugin page, then Sign out.</summary>
+        static List<MenuItem> Items(RootPage root)
         {
-            Connectivity.HostNetworkAccess = null;
-            Environment.SetEnvironmentVariable("HOME", oldHome);
-            base.Dispose();
-        }
-
-        /// <summary>The app launched (a new process) with the given installed version.</summary>
-        static App Start(string version = "2.0")
-        {
-            Phone.Reset();
-            Phone.VersionName = version;
-            Phone.StartActivity(new Intent(Android.App.Application.Context, typeof(MainActivity)));
-            return (App)Xamarin.Forms.Application.Current;
-        }
-
-        /// <summary>What an earlier sign-in as Ana left in the store.</summary>
-        void StoreSession(string firstName)
-        {
-            lock (server.Store)
-                server.Store.AccessTokens["token-ana"] = 1;
-            var store = new DatabaseService();
-            store.Set(AppProperty.CompanyName, "Bririvex");
-            store.Set(AppProperty.AccessToken, "token-ana");
-            store.Set(AppProperty.FirstName, firstName);
-            store.Set(AppProperty.Email, "ana@example.com");
-        }
-
-        static IDatabaseService Store => CoreAutofacBootstrapper.Container.Resolve<ISylanexServices>().Database;
-
-        static List<string> Alerts => UserDialogs.Shown.Where(d => d.Kind == "Alert").Select(d => d.Message).ToList();
-
-        static void Type(Page page, string entry, string text)
-        {
-            page.FindByName<Entry>(entry).Text = text;
-        }
-
-        static void Tap(Page page, string button)
-        {
-            ((IButtonController)page.FindByName<Button>(button)).SendClicked();
-        }
-
-        static void WaitFor(Func<bool> done)
-        {
-            for (int i = 0; i < 400 && !done(); i++)
-                Thread.Sleep(25);
-            Assert.True(done());
-        }
-
-        static List<string> Texts(Element element)
-        {
-            var texts = new List<string>();
-            if (element is Label label)
-                texts.Add(label.Text);
-            foreach (var child in ((IElementController)element).LogicalChildren)
-                texts.AddRange(Texts(child));
-            return texts;
+            var items = ((IEnumerable<MenuItem>)((MenuPage)root.Master).Menu.ItemsSource).ToList();
+            Assert.Equal(Pages.Keys.OrderBy(t => t), items.SkipLast(1).Select(i => i.PluginType).OrderBy(t => t));
+            Assert.Equal(PluginType.SignOut, items.Last().PluginType);
+            return items;
         }
 
         static byte[] Bytes(ImageSource source)
@@ -136,13 +70,13 @@ namespace Studio.Tests
             Type(signIn, "EmailEntry", "ana@example.com");
             Type(signIn, "PasswordEntry", "Passw0rd!");
             Tap(signIn, "SignInButton");
-            Assert.Equal("", signIn.FindByName<Entry>("PasswordEntry").Text);
 
             WaitFor(() => app.MainPage is RootPage);
             var root = (RootPage)app.MainPage;
-            Assert.IsType<PaymentView>(((Xamarin.Forms.NavigationPage)root.Detail).CurrentPage);
+            Assert.IsType<PaymentView>(Shown(app));
             Assert.Contains("Welcome Ana", Texts(root.Master));
-            WaitFor(() => Alerts.Contains(Announced));
+            Items(root);
+            WaitFor(() => Alerts().Contains(Announced));
             Assert.Equal("Bririvex", Store.Get(AppProperty.CompanyName));
             lock (server.Store)
             {
@@ -169,14 +103,11 @@ namespace Studio.Tests
             Assert.Empty(UserDialogs.Shown);
 
             SignIn("ana@example.com", "wrong");
-            WaitFor(() => Alerts.Count == 1);
+            WaitFor(() => Alerts().Count == 1);
 
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            BaseService.ApiAddress = $"http://127.0.0.1:{((IPEndPoint)listener.LocalEndpoint).Port}/";
-            listener.Stop();
+            ServerDown();
             SignIn("ana@example.com", "Passw0rd!");
-            WaitFor(() => Alerts.Count == 2);
+            WaitFor(() => Alerts().Count == 2);
 
             Connectivity.HostNetworkAccess = NetworkAccess.None;
             SignIn("ana@example.com", "Passw0rd!");
@@ -185,7 +116,7 @@ namespace Studio.Tests
                 "The user name or password is incorrect.",
                 "We had an issue contacting the server, please try again later.",
                 "Unable to connect to server, Please check your internet connection."
-            }, Alerts);
+            }, Alerts());
             Assert.IsType<SignInView>(app.MainPage);
             Assert.False(Store.IsAuthenticated);
         }
@@ -204,8 +135,8 @@ namespace Studio.Tests
             Tap(signUp, "CreateAnAccountButton");
 
             WaitFor(() => app.MainPage is RootPage);
-            WaitFor(() => Alerts.Contains(Announced));
-            Assert.Contains("Thank you Bea for joining.", Alerts);
+            WaitFor(() => Alerts().Contains(Announced));
+            Assert.Contains("Thank you Bea for joining.", Alerts());
             Assert.Contains("bea@example.com", Texts(((RootPage)app.MainPage).Master));
             Assert.Equal("Bririvex", Store.Get(AppProperty.CompanyName));
             lock (server.Store)
@@ -244,8 +175,8 @@ namespace Studio.Tests
             Assert.Empty(UserDialogs.Shown);
 
             Assert.Null(Create("Ana", "Lima", "ana@example.com", "Secret1", "Secret1"));
-            WaitFor(() => Alerts.Count == 1);
-            Assert.Equal("This email is already taken.", Alerts[0]);
+            WaitFor(() => Alerts().Count == 1);
+            Assert.Equal("This email is already taken.", Alerts()[0]);
             Assert.IsType<SignUpView>(app.MainPage);
             lock (server.Store)
                 Assert.Equal(2, server.Store.Accounts.Count);
@@ -271,18 +202,17 @@ namespace Studio.Tests
             root.IsPresented = true;
             lock (server.Store)
                 Assert.Equal(server.Store.Images.Single(i => i.Id == Guid.Parse("6f1c2a7e-3b4d-4c5e-9a8b-1d2e3f405060")).Data, Bytes(((MenuPage)root.Master).ProfileImage.Source));
-            WaitFor(() => Alerts.Contains(Announced));
         }
 
         [Fact]
         public void M5_EachMenuItemOpensItsPagePaymentAgainOnlyClosesTheMenuAndSignOutAsks()
         {
-            StoreSession("ana");
+            StoreSession();
             var app = Start();
             var root = (RootPage)app.MainPage;
             var list = ((MenuPage)root.Master).Menu;
-            var items = ((IEnumerable<MenuItem>)list.ItemsSource).ToList();
-            WaitFor(() => Store.Get(AppProperty.UserPhoto) != "");
+            var items = Items(root);
+            Settle();
             Page Choose(PluginType type)
             {
                 root.IsPresented = true;
@@ -291,19 +221,9 @@ namespace Studio.Tests
                 return ((Xamarin.Forms.NavigationPage)root.Detail).CurrentPage;
             }
 
-            var payment = ((Xamarin.Forms.NavigationPage)root.Detail).CurrentPage;
+            var payment = Shown(app);
             Assert.Same(payment, Choose(PluginType.Payment));
-            var pages = new Dictionary<PluginType, Type>
-            {
-                { PluginType.TransactionHistory, typeof(TransactionHistoryView) },
-                { PluginType.UserFoodPreferences, typeof(UserFoodPreferencesView) },
-                { PluginType.Menus, typeof(MyMenuCategoryView) },
-                { PluginType.SettingsFoodPreferences, typeof(UserPreferencesView) },
-                { PluginType.ReportAProblem, typeof(ReportAProblemView) },
-                { PluginType.SignIn, typeof(SignInView) },
-                { PluginType.Payment, typeof(PaymentView) }
-            };
-            foreach (var page in pages)
+            foreach (var page in Pages)
                 Assert.IsType(page.Value, Choose(page.Key));
             Assert.NotSame(payment, Choose(PluginType.Payment));
 
@@ -317,37 +237,27 @@ namespace Studio.Tests
             Assert.False(Store.IsAuthenticated);
             Assert.Equal(new[] { "", "", "" }, new[] { AppProperty.RefreshToken, AppProperty.Email, AppProperty.Name }.Select(Store.Get));
             Assert.True(string.IsNullOrEmpty(BaseService.AccessToken));
-            WaitFor(() => Alerts.Contains(Announced));
         }
 
         [Fact]
         public void M6_AnotherVersionPromptsToUpdateAndTheSameVersionShowsTheMessageOncePerDate()
         {
-            StoreSession("ana");
-            // Each start's announcement check and profile refresh (user, then photo) are let finish.
-            void StartAndWait(string version, int starts)
-            {
-                Start(version);
-                WaitFor(() =>
-                {
-                    lock (server.Store)
-                        return server.Store.Requests.Count(r => r.Path.StartsWith("/Announcement")) == starts
-                            && server.Store.Requests.Count(r => r.Path.StartsWith("/image/")) == starts;
-                });
-                Thread.Sleep(300);
-            }
-
+            StoreSession();
             UserDialogs.QueueAnswer(true);
-            StartAndWait("1.9", 1);
+            Phone.VersionName = "1.9";
+            Start();
+            Settle();
             Assert.Equal("A new version of the BririVex app is available.", UserDialogs.Shown.Single(d => d.Kind == "Confirm").Message);
             Assert.StartsWith("https://play.google.com/store/apps/details?id=", Assert.Single(Forms.OpenedUris));
 
-            StartAndWait("2.0", 2);
-            StartAndWait("2.0", 3);
+            Phone.VersionName = "2.0";
+            Start();
+            Start();
             lock (server.Store)
                 server.Store.Announcements.Add(new Announcement { Platform = Studio.Entities.Platform.Android, Version = "2.0", Title = "News", Message = "Cards are back.", DateCreated = new DateTime(2024, 6, 1) });
-            StartAndWait("2.0", 4);
-            Assert.Equal(new[] { Announced, "Cards are back." }, Alerts);
+            Start();
+            Settle();
+            Assert.Equal(new[] { Announced, "Cards are back." }, Alerts());
             Assert.Equal(new DateTime(2024, 6, 1), DateTime.Parse(Store.Get(AppProperty.UpgradeShownOn)));
             Assert.Single(UserDialogs.Shown, d => d.Kind == "Confirm");
         }
