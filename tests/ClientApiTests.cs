@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Threading.Tasks;
 using Studio.Client.Api;
 using Studio.Entities;
