@@ -69,10 +69,11 @@ namespace Studio.Tests
             Assert.Equal(new[] { "bririvex" }, FirebaseMessaging.Instance.Topics);
             Assert.Equal("token-1", new DatabaseService().Get(AppProperty.FcmToken));
 
-            // Next launch, signed in with a stored cell: its topic too, and the device registered.
+            // Signed in: the launch's profile refresh stores Ana's location, whose topic the next
+            // launch joins too; the device is registered.
             StoreSession();
-            new DatabaseService().Set(AppProperty.LastAppCellId, "12");
             Assert.IsType<RootPage>(Start(typeof(SplashActivity)).MainPage);
+            Start(typeof(SplashActivity));
             Assert.Equal(new[] { "bririvex", "location-12" }, FirebaseMessaging.Instance.Topics);
             Settle();
             var device = Server(s => s.Devices.Single());
@@ -163,14 +164,20 @@ namespace Studio.Tests
         public void D4_TokenRefreshStoresTokenAndVersionAndUpdatesTheRegistration()
         {
             StoreSession();
-            Start(typeof(SplashActivity));
-            WaitFor(() => new DatabaseService().Get(AppProperty.DeviceId) != "");
-
+            // Refreshed in a process where no activity has started: kept for the next launch.
+            Sylanex.Mobile.Standard.App.DbPath = null;
             FirebaseInstanceId.Instance.Token = "token-2";
             new MyFirebaseIIDService().OnTokenRefresh();
             var database = new DatabaseService();
             Assert.Equal(("token-2", "2.0"), (database.Get(AppProperty.InstanceId), database.Get(AppProperty.BrandShortName)));
-            WaitFor(() => Server(s => s.Devices.Single().Token) == "token-2");
+            Start(typeof(SplashActivity));
+            WaitFor(() => database.Get(AppProperty.DeviceId) != "");
+            Assert.Equal("token-2", Server(s => s.Devices.Single().Token));
+
+            FirebaseInstanceId.Instance.Token = "token-3";
+            new MyFirebaseIIDService().OnTokenRefresh();
+            Assert.Equal("token-3", database.Get(AppProperty.InstanceId));
+            WaitFor(() => Server(s => s.Devices.Single().Token) == "token-3");
             Assert.Equal(database.Get(AppProperty.DeviceId), Server(s => s.Devices.Single().Id.ToString()));
         }
 

@@ -72,6 +72,7 @@ namespace Studio.Tests
             Tap(signIn, "SignInButton");
 
             WaitFor(() => app.MainPage is RootPage);
+            WaitFor(() => !UserDialogs.IsLoading);
             var root = (RootPage)app.MainPage;
             Assert.IsType<PaymentView>(Shown(app));
             Assert.Contains("Welcome Ana", Texts(root.Master));
@@ -127,6 +128,9 @@ namespace Studio.Tests
             var app = Start();
             Tap(app.MainPage, "CreateAnAccountButton");
             var signUp = Assert.IsType<SignUpView>(app.MainPage);
+            Tap(signUp, "PolicyButton");
+            Tap(signUp, "TermsButton");
+            Assert.Equal(new[] { "http://company.example/privacypolicy.html", "http://company.example/termsofservice.html" }, Forms.OpenedUris);
             Type(signUp, "FirstNameEntry", "Bea");
             Type(signUp, "LastNameEntry", "Souza");
             Type(signUp, "EmailEntry", "bea@example.com");

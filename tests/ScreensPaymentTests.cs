@@ -3,7 +3,7 @@ using System.Linq;
 using Acr.UserDialogs;
 using Android.Telephony;
 using Autofac;
-using Studio.Client.Api;
+using Sylanex.Mobile.Droid;
 using Sylanex.Mobile.Standard;
 using Sylanex.Mobile.Standard.Controls;
 using Sylanex.Mobile.Standard.SDK.Controls;
@@ -38,6 +38,14 @@ namespace Studio.Tests
             return (Assert.IsType<TView>(Shown(app)), viewModel);
         }
 
+        /// <summary>The add-card page, opened by the Payment page's button.</summary>
+        static AddCardView OpenAddCard(App app)
+        {
+            Tap(Shown(app), "AddCardButton");
+            WaitFor(() => Shown(app) is AddCardView);
+            return (AddCardView)Shown(app);
+        }
+
         static string LastAlert => Alerts(titled: true).Last();
 
         static string Icon(AddCardView page) => (page.FindByName<Image>("CardImage").Source as FileImageSource)?.File ?? "";
@@ -49,6 +57,10 @@ namespace Studio.Tests
             var payment = Assert.IsType<PaymentView>(Shown(app));
             var dimming = payment.FindByName<Grid>("opacityGrid");
             var popup = All(payment).OfType<Popup>().Single();
+            // The page's own content sits in the popup layer, under the popup.
+            var layer = Assert.IsType<AbsoluteLayout>(payment.Content);
+            Assert.Equal(new[] { dimming.Parent, popup }, layer.Children);
+            Assert.Equal((payment, layer), (layer.Parent, dimming.Parent.Parent));
             WaitFor(() => popup.IsVisible && dimming.IsVisible);
             WaitFor(() => Store.Get(AppProperty.IsPaymentViewDisplayed) == "true");
 
@@ -71,7 +83,7 @@ namespace Studio.Tests
         public void M8_AddCardShowsTheBrandWhileTypingSavesTheCardAndGoesBackToPayment()
         {
             var app = StartSignedIn();
-            var (page, _) = Open<AddCardViewModel, AddCardView>(app);
+            var page = OpenAddCard(app);
             var number = page.FindByName<LineEntry>("CardNumber");
             Type(number, "555555555555444");
             Assert.Equal("", Icon(page));
@@ -93,7 +105,7 @@ namespace Studio.Tests
         public void AddCardAlertsAMissingFieldABadNumberAPastDateAndAStripeRefusalInTurn()
         {
             var app = StartSignedIn();
-            var (page, _) = Open<AddCardViewModel, AddCardView>(app);
+            var page = OpenAddCard(app);
             var button = page.FindByName<Button>("AddCardButton");
 
             Type(page, "MmEntry", "12");
@@ -120,11 +132,19 @@ namespace Studio.Tests
             Assert.Same(page, Shown(app));
         }
 
-        /// <summary>The refund page of transaction 1001 (as the app opens a transaction's page) and its button.</summary>
+        /// <summary>
+        /// The refund page and its button, opened from the page of transaction 1001 that a tapped
+        /// refund notification shows.
+        /// </summary>
         (RequestRefundView, Button) OpenRefund()
         {
-            var (page, viewModel) = Open<RequestRefundViewModel, RequestRefundView>(StartSignedIn());
-            viewModel.Transaction = CoreAutofacBootstrapper.Container.Resolve<ITransactionService>().GetTransactionAsync(1001).Result;
+            StoreSession();
+            var app = Start(typeof(SplashActivity), ("type", "TransactionRefunded"), ("notificationValue", "1001"), ("notificationId", "14"));
+            WaitFor(() => (Shown(app).BindingContext as TransactionHistoryDetailViewModel)?.Transaction?.Id == 1001);
+            Settle();
+            Tap(Shown(app), "RequestRefundButton");
+            WaitFor(() => Shown(app) is RequestRefundView);
+            var page = (RequestRefundView)Shown(app);
             return (page, page.FindByName<Button>("RequestRefundButton"));
         }
 
@@ -195,7 +215,8 @@ namespace Studio.Tests
             Tap(signIn, "SignInButton");
             Assert.Equal("", signIn.FindByName<Entry>("PasswordEntry").Text);
 
-            var (page, viewModel) = Open<AddCardViewModel, AddCardView>(StartSignedIn());
+            var page = OpenAddCard(StartSignedIn());
+            var viewModel = (AddCardViewModel)page.BindingContext;
             var fields = new[] { "CardNumber", "MmEntry", "YyEntry", "CvvEntry" }.Select(name => page.FindByName<LineEntry>(name)).ToList();
             foreach (var field in fields)
                 Type(field, new string('4', field.MaxLength + 2));

@@ -25,6 +25,8 @@ namespace Sylanex.Mobile.Droid.Plugins
             // Stores the token and the app's version name, then updates the device registration.
             var context = this.ApplicationContext;
             var versionName = context.PackageManager.GetPackageInfo(context.PackageName, 0).VersionName;
+            // The service may run with no activity started, so the store is set up here too.
+            Local.DatabaseSetup.Init();
             DatabaseService databaseService = new DatabaseService();
             databaseService.Set(AppProperty.InstanceId, token);
             databaseService.Set(AppProperty.BrandShortName, versionName);

@@ -12,13 +12,18 @@ namespace Sylanex.Mobile.Standard.Controls
         readonly ContentPage page;
         readonly List<Popup> popups = new List<Popup>();
         readonly AbsoluteLayout layer = new AbsoluteLayout();
+        View content;
 
         public PopupPageInitializer(ContentPage page)
         {
             this.page = page;
-            page.PropertyChanged += (sender, e) =>
+            // New content is swapped for the layer; the page lets go of the content before it
+            // takes the layer, so the layer takes the content once it is the page's child.
+            page.ChildAdded += (sender, e) =>
             {
-                if (e.PropertyName == ContentPage.ContentProperty.PropertyName)
+                if (e.Element == layer)
+                    Fill();
+                else
                     Wrap();
             };
         }
@@ -26,20 +31,25 @@ namespace Sylanex.Mobile.Standard.Controls
         public void Add(Popup popup)
         {
             popups.Add(popup);
-            Wrap();
+            if (page.Content == layer)
+                Fill();
+            else
+                Wrap();
         }
 
         void Wrap()
         {
-            var content = page.Content;
-            if (content == layer)
-                return;
+            content = page.Content;
+            page.Content = layer;
+        }
+
+        void Fill()
+        {
             layer.Children.Clear();
             if (content != null)
                 layer.Children.Add(content, new Rectangle(0, 0, 1, 1), AbsoluteLayoutFlags.All);
             foreach (var popup in popups)
                 layer.Children.Add(popup, new Rectangle(popup.XPositionRequest, popup.YPositionRequest, popup.ContentWidthRequest, popup.ContentHeightRequest), AbsoluteLayoutFlags.All);
-            page.Content = layer;
         }
     }
 }

@@ -1,6 +1,8 @@
 using Sylanex.Mobile.Standard.SDK.Models.Enums;
 using Sylanex.Mobile.Standard.SDK.Mvvm;
 using Sylanex.Mobile.Standard.SDK.Mvvm.Attributes;
+using System.Windows.Input;
+using Xamarin.Forms;
 
 namespace Sylanex.Mobile.Standard.ViewModels
 {
@@ -10,6 +12,14 @@ namespace Sylanex.Mobile.Standard.ViewModels
     [PluginIdentifier(PluginType.Payment)]
     public class PaymentViewModel : ViewModelBase
     {
+        public ICommand AddCardCommand { get; private set; }
+
+        public PaymentViewModel(INavigator navigator)
+        {
+            // The add-card page goes back to this one once its card is saved.
+            AddCardCommand = new Command(async () => await navigator.PushToExternalAsync<AddCardViewModel>());
+        }
+
         private string barcode = "";
         public string Barcode
         {

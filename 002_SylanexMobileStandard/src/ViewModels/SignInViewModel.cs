@@ -187,9 +187,9 @@ namespace Sylanex.Mobile.Standard.ViewModels
                                     //do nothing
                                 }
                                 
-                                // Loading is not hidden on this success path, so it is left to the
-                                // refreshed view.
+                                // Loading is hidden once the view refresh is queued, as sign-up does.
                                 App.instance.RefreshView();
+                                this.sylanexServices.UserDialogs.HideLoading();
                             }
                             else
                             {

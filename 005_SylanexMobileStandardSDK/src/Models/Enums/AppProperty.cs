@@ -27,13 +27,13 @@ namespace Sylanex.Mobile.Standard.SDK.Models.Enums
         FcmToken = 9,
         InstanceId = FcmToken,
         LocationId = 10,
+        LastAppCellId = LocationId,
         UpgradeShownOn = 11,
         UpgradeVersion = 12,
         RecentMenuId = 13,
         DeviceId = 14,
         BranchName = 15,
         IsPaymentViewDisplayed = 16,
-        LastAppCellId = 17,
         BrandShortName = 18,
         /// <summary>The company (API subdomain) the user signed in with.</summary>
         CompanyName = 19
