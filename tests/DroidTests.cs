@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Acr.UserDialogs;
 using Android.App;
 using Android.Content;
 using Android.Graphics;
@@ -88,6 +89,17 @@ namespace Studio.Tests
             Start(typeof(SplashActivity), ("type", PushNotificationType.RateItemFromTransaction.ToString()), ("notificationValue", "1001"), ("notificationId", "7"));
             WaitFor(() => (Shown() as RatingViewModel)?.Transaction?.Id == 1001);
             WaitFor(() => Reported(7));
+            Assert.False(UserDialogs.IsLoading);
+
+            // A value that is no transaction id still opens the page, without a transaction, and
+            // takes the loading down.
+            foreach (var type in new[] { "RateItemFromTransaction", "TransactionRefunded" })
+            {
+                Start(typeof(SplashActivity), ("type", type), ("notificationValue", "abc"), ("notificationId", "8"));
+                WaitFor(() => Shown() is RatingViewModel || Shown() is TransactionHistoryDetailViewModel);
+                Settle();
+                Assert.False(UserDialogs.IsLoading);
+            }
         }
 
         [Fact]
@@ -169,7 +181,7 @@ namespace Studio.Tests
             FirebaseInstanceId.Instance.Token = "token-2";
             new MyFirebaseIIDService().OnTokenRefresh();
             var database = new DatabaseService();
-            Assert.Equal(("token-2", "2.0"), (database.Get(AppProperty.InstanceId), database.Get(AppProperty.BrandShortName)));
+            Assert.Equal(("token-2", "2.0"), (database.Get(AppProperty.InstanceId), database.Get(AppProperty.AppVersion)));
             Start(typeof(SplashActivity));
             WaitFor(() => database.Get(AppProperty.DeviceId) != "");
             Assert.Equal("token-2", Server(s => s.Devices.Single().Token));

@@ -169,7 +169,9 @@ namespace Studio.Tests
                 return error.IsVisible ? error.Text : null;
             }
 
-            Assert.Equal("Passwords do not match", Create("", "", "", "", ""));
+            Tap(page, "CreateAnAccountButton");
+            Assert.Equal("Password is required.", error.Text);
+            Assert.Equal("Password is required.", Create("", "", "", "", ""));
             Assert.Equal("Passwords do not match", Create("Bea", "Souza", "bea@example.com", "Secret1", "Secret2"));
             Assert.Equal("First Name & Last Name are required.", Create("Bea", "", "", "abcde", "abcde"));
             Assert.Equal("Email is required.", Create("Bea", "Souza", "", "abcde", "abcde"));

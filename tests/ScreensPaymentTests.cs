@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using Acr.UserDialogs;
 using Android.Telephony;
@@ -82,6 +83,8 @@ namespace Studio.Tests
         [Fact]
         public void M8_AddCardShowsTheBrandWhileTypingSavesTheCardAndGoesBackToPayment()
         {
+            // A day-first phone: this December's card is still good.
+            CultureInfo.CurrentCulture = new CultureInfo("en-GB");
             var app = StartSignedIn();
             var page = OpenAddCard(app);
             var number = page.FindByName<LineEntry>("CardNumber");
@@ -90,7 +93,7 @@ namespace Studio.Tests
             Type(number, "4");
             Assert.Equal("cardmastercard.png", Icon(page));
             Type(page, "MmEntry", "12");
-            Type(page, "YyEntry", (DateTime.Today.Year + 2).ToString());
+            Type(page, "YyEntry", DateTime.Today.Year.ToString());
             Type(page, "CvvEntry", "123");
 
             Tap(page, "AddCardButton");
@@ -152,6 +155,10 @@ namespace Studio.Tests
         public void M9_ARefundForOtherNeedsTextAndARequestIsSubmittedThanksTheUserAndDisablesTheButton()
         {
             var (page, button) = OpenRefund();
+            Store.Set(AppProperty.Email, "");
+            Tap(button);
+            Assert.False(UserDialogs.IsLoading);
+            Store.Set(AppProperty.Email, "ana@example.com");
             var reason = page.FindByName<Picker>("ReasonPicker");
             var other = page.FindByName<Entry>("OtherReasonEntry");
             Assert.False(other.IsVisible);
@@ -186,7 +193,7 @@ namespace Studio.Tests
             Assert.Equal(("Cannot reach the server", true), (offer.Title, offer.Answer));
             var text = Assert.Single(SmsManager.Default.Sent);
             Assert.Equal("5550100199", text.To);
-            Assert.EndsWith("ID : 1 at , i would like to request a refund because of Other - Wrong item", text.Text);
+            Assert.Equal("Hi this is Ana Lima ID : 1 at , i would like to request a refund because of Other - Wrong item", text.Text);
             Assert.Empty(server.Store.RefundRequests);
             Assert.True(button.IsEnabled);
         }

@@ -24,7 +24,7 @@ namespace Sylanex.Mobile.Droid
                 long.TryParse(database.Get(AppProperty.DeviceId), out long deviceId);
                 long.TryParse(database.Get(AppProperty.UserId), out long userId);
                 // The running app's version; a token refresh with no app running stored it.
-                var version = string.IsNullOrWhiteSpace(App.CurrentAppVersion) ? database.Get(AppProperty.BrandShortName) : App.CurrentAppVersion;
+                var version = string.IsNullOrWhiteSpace(App.CurrentAppVersion) ? database.Get(AppProperty.AppVersion) : App.CurrentAppVersion;
 
                 var device = new Device
                 {

@@ -261,9 +261,9 @@ namespace Sylanex.Mobile.Droid
             try
             {
                 // The page and the fetch run on the thread pool, so this method returns at once.
-                // The tap is reported below without waiting for the page. transactionId must parse
-                // as a long, and exceptions thrown inside this task are not seen by the outer
-                // catch.
+                // The tap is reported below without waiting for the page. A transactionId that does
+                // not parse as a long, or a failed fetch, leaves the page without its transaction,
+                // and HideLoading still runs.
                 Task.Run(async () =>
                 {
                     var dialogService = CoreAutofacBootstrapper.Container.Resolve<IUserDialogs>();
@@ -279,9 +279,13 @@ namespace Sylanex.Mobile.Droid
                     // no Transaction set.
                     var ratingView = await navigationService.PushToExternalAsync<RatingViewModel>();
 
-                    var transactionService = CoreAutofacBootstrapper.Container.Resolve<ITransactionService>();
-                    var transaction = await transactionService.GetTransactionAsync(long.Parse(transactionId));
-                    ratingView.Transaction = transaction;
+                    try
+                    {
+                        var transactionService = CoreAutofacBootstrapper.Container.Resolve<ITransactionService>();
+                        var transaction = await transactionService.GetTransactionAsync(long.Parse(transactionId));
+                        ratingView.Transaction = transaction;
+                    }
+                    catch (Exception) { }
 
                     dialogService.HideLoading();
                 });
@@ -326,9 +330,13 @@ namespace Sylanex.Mobile.Droid
                     var navigationService = CoreAutofacBootstrapper.Container.Resolve<INavigator>();
                     var transactionHistoryDetailView = await navigationService.PushToExternalAsync<TransactionHistoryDetailViewModel>();
 
-                    var transactionService = CoreAutofacBootstrapper.Container.Resolve<ITransactionService>();
-                    var transaction = await transactionService.GetTransactionAsync(long.Parse(transactionId));
-                    transactionHistoryDetailView.Transaction = transaction;
+                    try
+                    {
+                        var transactionService = CoreAutofacBootstrapper.Container.Resolve<ITransactionService>();
+                        var transaction = await transactionService.GetTransactionAsync(long.Parse(transactionId));
+                        transactionHistoryDetailView.Transaction = transaction;
+                    }
+                    catch (Exception) { }
 
                     dialogService.HideLoading();
                 });

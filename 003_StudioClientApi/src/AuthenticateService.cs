@@ -23,7 +23,7 @@ namespace Studio.Client.Api
                 // This must run before BaseURL is read, because BaseURL builds the host from
                 // SubdomainName.
                 SubdomainName = companyName;
-                var httpClient = new HttpClient { BaseAddress = new Uri($"{BaseURL}") };
+                using var httpClient = new HttpClient { BaseAddress = new Uri($"{BaseURL}") };
                 var req = new HttpRequestMessage(HttpMethod.Post, "Token")
                 {
                     Content = new FormUrlEncodedContent(new List<KeyValuePair<string, string>>
@@ -38,7 +38,7 @@ namespace Studio.Client.Api
                 // The versioning header is sent on the token request here, but RefreshAuthToken
                 // does not send it.
                 req.Headers.Add(Core.Versioning.HeaderName, Core.Versioning.CurrentValue.ToString());
-                var response = await httpClient.SendAsync(req);
+                using var response = await httpClient.SendAsync(req);
 
                 // A 200 response body is parsed straight into AuthResponse, and the tokens are
                 // returned to the caller without being stored.
@@ -92,7 +92,7 @@ namespace Studio.Client.Api
         /// </summary>
         public async Task<AuthResponse> RefreshAuthToken(string RefreshToken)
         {
-            var httpClient = new HttpClient { BaseAddress = new Uri($"{BaseURL}") };
+            using var httpClient = new HttpClient { BaseAddress = new Uri($"{BaseURL}") };
             var req = new HttpRequestMessage(HttpMethod.Post, "Token");
             req.Content = new FormUrlEncodedContent(new List<KeyValuePair<string, string>>
                     {
@@ -101,7 +101,7 @@ namespace Studio.Client.Api
                         new KeyValuePair<string, string>("Accept","application/json")
                     });
 
-            var response = await httpClient.SendAsync(req);
+            using var response = await httpClient.SendAsync(req);
 
             if (response.StatusCode == System.Net.HttpStatusCode.OK)
             {

@@ -12,12 +12,11 @@ namespace Studio.Client.Api
     public class HealthAndWellnessService : BaseService, IHealthAndWellnessService
     {
         /// <summary>
-        /// The id is sent as the body of a GET request, and the first element of the array reply
-        /// is returned.
+        /// The id is the route key, and the first element of the array reply is returned.
         /// </summary>
         public async Task<HealthAndWellnessReward> GetChallengeRewardAsync(long id)
         {
-            JArray result = await Request<JArray>($"HealthAndWellnessReward", HttpMethod.Get,id);
+            JArray result = await Request<JArray>($"HealthAndWellnessReward/{id}", HttpMethod.Get);
             return result.First?.ToObject<HealthAndWellnessReward>();
         }
 
@@ -29,15 +28,15 @@ namespace Studio.Client.Api
 
         public async Task<ChallengeUserStateLight>GetChallengeUserStateAsync(long id)
         {
-            JArray result = await Request<JArray>("ChallengeUserStateLight", HttpMethod.Get,id);
+            JArray result = await Request<JArray>($"ChallengeUserStateLight/{id}", HttpMethod.Get);
             return result.First?.ToObject<ChallengeUserStateLight>();
         }
 
         public async Task<ChallengeUserStateBindableLight> GetChallengeUserStateBindableLightAsync(long id)
         {
-            // This follows the same pattern: the id goes in the body and the array reply's first
+            // This follows the same pattern: the id is the route key and the array reply's first
             // element is returned.
-            JArray result = await Request<JArray>("ChallengeUserStateBindableLight", HttpMethod.Get, id);
+            JArray result = await Request<JArray>($"ChallengeUserStateBindableLight/{id}", HttpMethod.Get);
             return result.First?.ToObject<ChallengeUserStateBindableLight>();
         }
 

@@ -9,11 +9,11 @@ namespace Studio.Client.Api
     public class InventoryService : BaseService, IInventoryService
     {
         /// <summary>
-        /// The barcode goes into the URL path without escaping.
+        /// The barcode goes into the URL path escaped.
         /// </summary>
         public async Task<Inventory> GetInventory(long locationId, string barcode)
         {
-            return await Request<Inventory>($"Inventory/{locationId}/{barcode}", HttpMethod.Get);
+            return await Request<Inventory>($"Inventory/{locationId}/{System.Uri.EscapeDataString(barcode)}", HttpMethod.Get);
         }
 
         public async Task<InventoryCategory> GetCategory(long id)

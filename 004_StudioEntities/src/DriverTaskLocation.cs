@@ -9,7 +9,7 @@ namespace Studio.Entities
     /// </summary>
     public class DriverTaskLocation
     {
-        public Guid DriverTaskId { get; set; }
+        public long DriverTaskId { get; set; }
 
         public long LocationId { get; set; }
 

@@ -7,11 +7,11 @@ using System.ComponentModel.DataAnnotations;
 namespace Studio.Entities
 {
     /// <summary>
-    /// CategoryId only has to be zero or more, so zero passes.
+    /// CategoryId must be a category's id, so zero (none assigned) fails.
     /// </summary>
     public class InventoryMetadata
     {
-        [Range(0, int.MaxValue, ErrorMessage = "A Category is required for the Inventory Item")]
+        [Range(1, int.MaxValue, ErrorMessage = "A Category is required for the Inventory Item")]
         public int CategoryId { get; set; }
 
         [Required(AllowEmptyStrings = false, ErrorMessage = "Name is required")]

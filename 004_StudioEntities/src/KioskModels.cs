@@ -19,13 +19,15 @@ namespace Studio.Entities
     public class CustomerCreditBindingModel
     {
         /// <summary>
-        /// Required can never fail on a non-nullable long, so an omitted CardId binds as 0 and
-        /// passes. The same holds for Amount below.
+        /// Required can never fail on a non-nullable long, so an omitted CardId binds as 0, which
+        /// the range rejects. The same holds for Amount below, which must also be positive.
         /// </summary>
         [Required(ErrorMessage = "Card is required")]
+        [Range(1, long.MaxValue, ErrorMessage = "Card is required")]
         public long CardId { get; set; }
 
         [Required(ErrorMessage = "Amount is required")]
+        [Range(0.01, double.MaxValue, ErrorMessage = "Invalid Amount")]
         public decimal Amount { get; set; }
     }
 
@@ -50,9 +52,10 @@ namespace Studio.Entities
 
         /// <summary>
         /// Because long is non-nullable, an omitted TransactionId binds as 0 and Required still
-        /// passes.
+        /// passes; the range rejects it.
         /// </summary>
         [Required(ErrorMessage = "Transaction Id is required")]
+        [Range(1, long.MaxValue, ErrorMessage = "Transaction Id is required")]
         public long TransactionId { get; set; }
 
         public string Description { get; set; }

@@ -89,13 +89,44 @@ namespace Android.App
         }
 
         /// <summary>The Intent a tap starts (kept so the host can see where a tap leads).</summary>
-        public Intent Intent { get; }
+        public Intent Intent { get; private set; }
         public PendingIntentFlags Flags { get; }
         bool canceled;
 
+        /// <summary>The live PendingIntents by activity and request code; extras are not compared.</summary>
+        static readonly Dictionary<(Type, int), PendingIntent> live = new Dictionary<(Type, int), PendingIntent>();
+
+        /// <summary>
+        /// As Android does: a live match is kept (UpdateCurrent gives it the new extras) unless
+        /// CancelCurrent cancels it for a new one.
+        /// </summary>
         public static PendingIntent GetActivity(Context context, int requestCode, Intent intent, PendingIntentFlags flags)
         {
-            return new PendingIntent(intent, flags);
+            lock (live)
+            {
+                var key = (intent.Component, requestCode);
+                if (live.TryGetValue(key, out var match) && !match.canceled)
+                {
+                    if (!flags.HasFlag(PendingIntentFlags.CancelCurrent))
+                    {
+                        if (flags.HasFlag(PendingIntentFlags.UpdateCurrent))
+                            match.Intent = intent;
+                        return match;
+                    }
+                    match.canceled = true;
+                }
+                return live[key] = new PendingIntent(intent, flags);
+            }
+        }
+
+        internal static void CancelAll()
+        {
+            lock (live)
+            {
+                foreach (var pendingIntent in live.Values)
+                    pendingIntent.canceled = true;
+                live.Clear();
+            }
         }
 
         /// <summary>A tap: starts the Intent's activity; a OneShot intent works once.</summary>

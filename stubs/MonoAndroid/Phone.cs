@@ -48,12 +48,13 @@ namespace Android.Host
             }
         }
 
-        /// <summary>A new process: no activities, nothing waiting, no notifications.</summary>
+        /// <summary>A new process: no activities, nothing waiting, no notifications or pending intents.</summary>
         public static void Reset()
         {
             Activities.Clear();
             pending.Clear();
             NotificationManager.System.CancelAll();
+            PendingIntent.CancelAll();
         }
 
         static void Start(Intent intent)

@@ -625,16 +625,16 @@ namespace StudioApi
             On("GET", "HealthAndWellnessChallenges", true, call => ChallengesOf(call.User));
             On("GET", "ChallengeUserStates", true, call => ChallengesOf(call.User).Where(c => c.EndDate >= DateTimeOffset.Now).Select(c => StateOf(c, call.User.Id)).ToList());
             On("GET", "ChallengeUserState/histo", true, call => ChallengesOf(call.User).Where(c => c.EndDate < DateTimeOffset.Now).Select(c => StateOf(c, call.User.Id)).ToList());
-            On("GET", "HealthAndWellnessReward", true, call =>
+            On("GET", "HealthAndWellnessReward/{id}", true, call =>
             {
-                var challengeId = call.Read<long>();
+                var challengeId = call.RouteLong("id");
                 return Store.Rewards.Where(r => r.ChallengeId == challengeId).OrderBy(r => r.Position).ToList();
             });
-            On("GET", "ChallengeUserStateLight", true, call =>
-                new[] { LightOf(Found(ChallengesOf(call.User).FirstOrDefault(c => c.Id == call.Read<long>()), "Challenge"), call.User.Id) });
-            On("GET", "ChallengeUserStateBindableLight", true, call =>
+            On("GET", "ChallengeUserStateLight/{id}", true, call =>
+                new[] { LightOf(Found(ChallengesOf(call.User).FirstOrDefault(c => c.Id == call.RouteLong("id")), "Challenge"), call.User.Id) });
+            On("GET", "ChallengeUserStateBindableLight/{id}", true, call =>
             {
-                var challenge = Found(ChallengesOf(call.User).FirstOrDefault(c => c.Id == call.Read<long>()), "Challenge");
+                var challenge = Found(ChallengesOf(call.User).FirstOrDefault(c => c.Id == call.RouteLong("id")), "Challenge");
                 return new[] { new ChallengeUserStateBindableLight { challengeUserStateLights = new List<ChallengeUserStateLight> { LightOf(challenge, call.User.Id) } } };
             });
             On("GET", "StepCounts", true, call => Store.StepCounts.Where(s => s.UserId == call.User.Id));

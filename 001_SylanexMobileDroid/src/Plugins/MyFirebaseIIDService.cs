@@ -29,7 +29,7 @@ namespace Sylanex.Mobile.Droid.Plugins
             Local.DatabaseSetup.Init();
             DatabaseService databaseService = new DatabaseService();
             databaseService.Set(AppProperty.InstanceId, token);
-            databaseService.Set(AppProperty.BrandShortName, versionName);
+            databaseService.Set(AppProperty.AppVersion, versionName);
             DeviceRegistrationService.UpdateDeviceRegistration();
         }
     }

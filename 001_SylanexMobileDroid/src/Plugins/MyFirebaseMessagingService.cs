@@ -103,10 +103,11 @@ namespace Sylanex.Mobile.Droid.Plugins
             intent.PutExtra(nameof(notificationId), notificationId);
             intent.PutExtra(nameof(type), type.ToString());
 
-            // The request code is always 0, and extras are ignored when PendingIntents are
-            // matched, so all notifications aimed at one activity share a PendingIntent; the flags
-            // decide whether it is replaced, updated or single-use.
-            var pendingIntent = PendingIntent.GetActivity(this, 0, intent, flags);
+            // Extras are ignored when PendingIntents are matched, so the notification's id is the
+            // request code: each notification keeps its own PendingIntent, and the flags decide
+            // whether one for the same id is replaced, updated or single-use.
+            int.TryParse(notificationId, out int requestCode);
+            var pendingIntent = PendingIntent.GetActivity(this, requestCode, intent, flags);
             return pendingIntent;
         }
 

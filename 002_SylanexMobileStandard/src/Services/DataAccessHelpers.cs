@@ -47,13 +47,13 @@ namespace Sylanex.Mobile.Standard.Services
         public void Remove(Expression<Func<T, bool>> query)
         {
             // The first action runs on iOS and deletes matching rows one at a time; the second
-            // runs on other platforms and deletes them in one query.
+            // (the default) runs on other platforms and deletes them in one query.
             Device.OnPlatform(() =>
             {
                 foreach (T _item in _db.Table<T>().Where(query))
                     _db.Delete(_item);
             },
-                () =>
+                Default: () =>
                 {
                     _db.Table<T>().Delete(query);
                 });

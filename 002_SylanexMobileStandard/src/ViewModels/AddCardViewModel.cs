@@ -265,9 +265,9 @@ namespace Sylanex.Mobile.Standard.ViewModels
             try
             {
                 // For example, month "3" and year "2030" build "3/01/2030", which
-                // Convert.ToDateTime parses with the current culture's date rules. Text that
+                // Convert.ToDateTime parses month first, whatever the phone's culture. Text that
                 // cannot be parsed lands in the catch.
-                cardDate = Convert.ToDateTime(expirationMonth + "/01/" + ExpirationYear);
+                cardDate = Convert.ToDateTime(expirationMonth + "/01/" + ExpirationYear, System.Globalization.CultureInfo.InvariantCulture);
             }
             catch (Exception e)
             {

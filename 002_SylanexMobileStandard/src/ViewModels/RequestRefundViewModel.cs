@@ -45,8 +45,8 @@ namespace Sylanex.Mobile.Standard.ViewModels
             RequestRefundButtonText = "Request Refund";
             RequestRefundCommand = new Command(async () =>
             {
-                // The loading dialog is hidden on every path that reaches the switch, but it stays
-                // shown when no email address is stored, since that branch ends without hiding it.
+                // The loading dialog is hidden on every path, including when no email address is
+                // stored.
                 sylanexServices.UserDialogs.ShowLoading("Loading...");
                 // Nothing is submitted when no email address is stored, because the success
                 // message quotes it back to the user.
@@ -109,7 +109,7 @@ namespace Sylanex.Mobile.Standard.ViewModels
                                         // chosen reason and OtherReason. OtherReason may be null
                                         // or empty when the reason is not Other, leaving only " -
                                         // " at the end.
-                                        container.Resolve<ISmsService>().SendSMS("5550100199", "Hi this is" + sylanexServices.Database.Get(AppProperty.FirstName) + " " + sylanexServices.Database.Get(AppProperty.Surname) + "ID : " + UserId + " at " + sylanexServices.Database.Get(AppProperty.BranchName) + ", i would like to request a refund because of " + selectOption.ToString() + " - " + OtherReason);
+                                        container.Resolve<ISmsService>().SendSMS("5550100199", "Hi this is " + sylanexServices.Database.Get(AppProperty.FirstName) + " " + sylanexServices.Database.Get(AppProperty.Surname) + " ID : " + UserId + " at " + sylanexServices.Database.Get(AppProperty.BranchName) + ", i would like to request a refund because of " + selectOption.ToString() + " - " + OtherReason);
                                         await sylanexServices.UserDialogs.AlertAsync("Your request was sent");
                                     }
                                     catch(Exception)
@@ -131,6 +131,10 @@ namespace Sylanex.Mobile.Standard.ViewModels
                         }
                     } 
                 }                
+                else
+                {
+                    sylanexServices.UserDialogs.HideLoading();
+                }
             });
         }
         #region Properties

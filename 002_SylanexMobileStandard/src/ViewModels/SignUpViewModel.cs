@@ -168,9 +168,9 @@ namespace Sylanex.Mobile.Standard.ViewModels
 
 				if (Connectivity.NetworkAccess == NetworkAccess.Internet)
 				{
-					// Password is compared first, so a null Password throws here; an empty pair
-					// that matches is still refused by the IsNullOrEmpty check.
-					if (Password.Equals(PasswordConfirm) && !string.IsNullOrEmpty(Password))
+					// A missing password, or an empty pair that matches, is refused by the
+					// IsNullOrEmpty check.
+					if (string.Equals(Password, PasswordConfirm) && !string.IsNullOrEmpty(Password))
 					{
 						if(!string.IsNullOrEmpty(FirstName) && !string.IsNullOrEmpty(LastName))
 						{
@@ -321,7 +321,7 @@ namespace Sylanex.Mobile.Standard.ViewModels
 					}
 					else
 					{
-						ErrorMessage = "Passwords do not match";
+						ErrorMessage = string.IsNullOrEmpty(Password) ? "Password is required." : "Passwords do not match";
 						Device.BeginInvokeOnMainThread(() =>
 						{
 							SignupFormError = true;

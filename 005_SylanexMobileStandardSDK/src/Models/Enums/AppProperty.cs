@@ -34,7 +34,7 @@ namespace Sylanex.Mobile.Standard.SDK.Models.Enums
         DeviceId = 14,
         BranchName = 15,
         IsPaymentViewDisplayed = 16,
-        BrandShortName = 18,
+        AppVersion = 18,
         /// <summary>The company (API subdomain) the user signed in with.</summary>
         CompanyName = 19
     }
