@@ -89,17 +89,14 @@ namespace Android.App
         }
 
         /// <summary>The Intent a tap starts (kept so the host can see where a tap leads).</summary>
-        public Intent Intent { get; private set; }
+        public Intent Intent { get; }
         public PendingIntentFlags Flags { get; }
         bool canceled;
 
         /// <summary>The live PendingIntents by activity and request code; extras are not compared.</summary>
         static readonly Dictionary<(Type, int), PendingIntent> live = new Dictionary<(Type, int), PendingIntent>();
 
-        /// <summary>
-        /// As Android does: a live match is kept (UpdateCurrent gives it the new extras) unless
-        /// CancelCurrent cancels it for a new one.
-        /// </summary>
+        /// <summary>As Android does: a live match is kept unless CancelCurrent cancels it for a new one.</summary>
         public static PendingIntent GetActivity(Context context, int requestCode, Intent intent, PendingIntentFlags flags)
         {
             lock (live)
@@ -108,11 +105,7 @@ namespace Android.App
                 if (live.TryGetValue(key, out var match) && !match.canceled)
                 {
                     if (!flags.HasFlag(PendingIntentFlags.CancelCurrent))
-                    {
-                        if (flags.HasFlag(PendingIntentFlags.UpdateCurrent))
-                            match.Intent = intent;
                         return match;
-                    }
                     match.canceled = true;
                 }
                 return live[key] = new PendingIntent(intent, flags);
