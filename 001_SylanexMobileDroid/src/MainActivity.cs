@@ -50,7 +50,7 @@ namespace Sylanex.Mobile.Droid
                 bool isID = Enum.TryParse(notificationTypeString, out notificationType);
                 // notificationValue holds a transaction id for rating and refund, and a URL for
                 // Browser.
-                string transactionId = intent.GetStringExtra("notificationValue");
+                string notificationValue = intent.GetStringExtra("notificationValue");
                 string notificationId = intent.GetStringExtra("notificationId");
 
                 if (isID)
@@ -61,13 +61,13 @@ namespace Sylanex.Mobile.Droid
                             SendNotificationText(notificationId);
                             break;
                         case PushNotificationType.RateProduct:
-                            SendNotificationRateProduct(notificationId, transactionId);
+                            SendNotificationRateProduct(notificationId, notificationValue);
                             break;
                         case PushNotificationType.TransactionRefunded:
-                            SendNotificationTransactionRefunded(notificationId, transactionId);
+                            SendNotificationTransactionRefunded(notificationId, notificationValue);
                             break;
                         case PushNotificationType.Browser:
-                            SendNotificationBrowser(notificationId, transactionId);
+                            SendNotificationBrowser(notificationId, notificationValue);
                             break;
                         case PushNotificationType.Restock:
                             SendNotificationRestock(notificationId);
@@ -126,9 +126,9 @@ namespace Sylanex.Mobile.Droid
             CrossCurrentActivity.Current.Init(this, bundle);
 
             // Get Setup
-            var lonaPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.MyDocuments);
+            var documentsPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.MyDocuments);
             var versionName = PackageManager.GetPackageInfo(Application.PackageName, 0).VersionName;
-            LoadApplication(new App(lonaPath, typeof(PaymentViewModel), "YOUR_ANALYTICS_TRACKING_ID", "BririVex App", "BririVex App Id", versionName));
+            LoadApplication(new App(documentsPath, typeof(PaymentViewModel), "YOUR_ANALYTICS_TRACKING_ID", "BririVex App", "BririVex App Id", versionName));
 
             // Without Play Services, no topics are joined, no token is stored and the launch
             // intent's notification is ignored. The device registration update at the end still
@@ -170,7 +170,7 @@ namespace Sylanex.Mobile.Droid
                     bool isId = Enum.TryParse(notificationType, out notificationTypeId);
                     if (isId)
                     {
-                        string transactionId = Intent.GetStringExtra("notificationValue");
+                        string notificationValue = Intent.GetStringExtra("notificationValue");
                         string notificationId = Intent.GetStringExtra("notificationId");
 
                         switch (notificationTypeId)
@@ -179,13 +179,13 @@ namespace Sylanex.Mobile.Droid
                                 SendNotificationText(notificationId);
                                 break;
                             case PushNotificationType.RateProduct:
-                                SendNotificationRateProduct(notificationId, transactionId);
+                                SendNotificationRateProduct(notificationId, notificationValue);
                                 break;
                             case PushNotificationType.TransactionRefunded:
-                                SendNotificationTransactionRefunded(notificationId, transactionId);
+                                SendNotificationTransactionRefunded(notificationId, notificationValue);
                                 break;
                             case PushNotificationType.Browser:
-                                SendNotificationBrowser(notificationId, transactionId);
+                                SendNotificationBrowser(notificationId, notificationValue);
                                 break;
                             case PushNotificationType.Restock:
                                 SendNotificationRestock(notificationId);
@@ -350,7 +350,7 @@ namespace Sylanex.Mobile.Droid
             }
         }
 
-        private void SendNotificationBrowser(string notificationId, string urlId)
+        private void SendNotificationBrowser(string notificationId, string url)
         {
             try
             {
@@ -361,9 +361,9 @@ namespace Sylanex.Mobile.Droid
                     {
                         dialogService.ShowLoading();
 
-                        // urlId must be an absolute URI. A relative or malformed value makes new
+                        // url must be an absolute URI. A relative or malformed value makes new
                         // Uri throw, which is caught here, and HideLoading still runs.
-                        Xamarin.Forms.Device.OpenUri(new Uri(urlId));
+                        Xamarin.Forms.Device.OpenUri(new Uri(url));
                     }
                     catch (Exception) { }
 

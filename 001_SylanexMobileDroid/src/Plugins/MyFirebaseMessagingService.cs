@@ -29,11 +29,11 @@ namespace Sylanex.Mobile.Droid.Plugins
             // Every key read from message.Data must be in the payload, because the dictionary
             // indexer throws on a missing key.
             var pushNotificationType = message.Data["type"];
-            var parseOutcome = System.Enum.TryParse<PushNotificationType>(pushNotificationType, out var response);
+            var parseOutcome = System.Enum.TryParse<PushNotificationType>(pushNotificationType, out var notificationType);
             // Types that fail to parse, or that have no case below, produce no notification.
             if (parseOutcome)
             {
-                switch (response)
+                switch (notificationType)
                 {
                     case PushNotificationType.BasicText:
                         SendNotificationText(message.Data["notificationId"], message.Data["title"], message.Data["body"]);
@@ -49,18 +49,13 @@ namespace Sylanex.Mobile.Droid.Plugins
                         SendNotificationReloadCreditAmount(message.Data["notificationId"]);
                         break;
                     case PushNotificationType.BrowserUrl:
-                        var urlId = message.Data["notificationValue"];
-                        SendNotificationBrowser(message.Data["notificationId"], message.Data["title"], message.Data["body"], urlId);
+                        var url = message.Data["notificationValue"];
+                        SendNotificationBrowser(message.Data["notificationId"], message.Data["title"], message.Data["body"], url);
                         break;
                         
                     case PushNotificationType.TransactionRefunded:
-                    {
-                        var notificationvalue = message.Data["notificationValue"];
-                        var notificationTitle = message.Data["title"];
-                        var notificationBody = message.Data["body"];
-                        SendNotificationTransactionRefunded(message.Data["notificationId"], notificationvalue, notificationTitle, notificationBody);
+                        SendNotificationTransactionRefunded(message.Data["notificationId"], message.Data["notificationValue"], message.Data["title"], message.Data["body"]);
                         break;
-                    }
                     case PushNotificationType.DisplayInInbox:
                         SendNotificationText(message.Data["notificationId"], message.Data["title"], message.Data["body"]);
                         break;
@@ -107,11 +102,10 @@ namespace Sylanex.Mobile.Droid.Plugins
             // request code: each notification keeps its own PendingIntent, and the flags decide
             // whether one for the same id is replaced, updated or single-use.
             int.TryParse(notificationId, out int requestCode);
-            var pendingIntent = PendingIntent.GetActivity(this, requestCode, intent, flags);
-            return pendingIntent;
+            return PendingIntent.GetActivity(this, requestCode, intent, flags);
         }
 
-        void BuildNotification(PendingIntent intent, string notificationid, string title = null, string body = null)
+        void BuildNotification(PendingIntent intent, string notificationId, string title = null, string body = null)
         {
             // Channels exist from Android 8.0; creating a channel that already exists does not
             // change its importance.
@@ -145,7 +139,7 @@ namespace Sylanex.Mobile.Droid.Plugins
 
             // An id that is missing or not an integer becomes 0, so such notifications replace one
             // another.
-            int.TryParse(notificationid, out int notificationIdInt);
+            int.TryParse(notificationId, out int notificationIdInt);
 
             var notificationManagerCompat = NotificationManagerCompat.From(this);
             notificationManagerCompat.Notify(notificationIdInt, notificationBuilder.Build());
@@ -154,19 +148,19 @@ namespace Sylanex.Mobile.Droid.Plugins
         private void SendNotificationText(string notificationId, string title, string body)
         {
             // OneShot: the tap intent can be sent only once.
-            var pendingintent = GetIntent(PendingIntentFlags.OneShot, notificationId, PushNotificationType.BasicText);
+            var pendingIntent = GetIntent(PendingIntentFlags.OneShot, notificationId, PushNotificationType.BasicText);
             // Build notification
-            BuildNotification(pendingintent, notificationId, title, body);
+            BuildNotification(pendingIntent, notificationId, title, body);
         }
 
         private void SendNotificationRateProduct(string notificationId, string transactionId)
         {
-            var pendingintent = GetIntent(PendingIntentFlags.CancelCurrent | PendingIntentFlags.UpdateCurrent,
+            var pendingIntent = GetIntent(PendingIntentFlags.CancelCurrent | PendingIntentFlags.UpdateCurrent,
                                           notificationId,
                                           PushNotificationType.RateItemFromTransaction,
                                           ("notificationValue", transactionId));
             // Build notification
-            BuildNotification(pendingintent, notificationId, "LeanBox", "Give feedback on your purchase");
+            BuildNotification(pendingIntent, notificationId, "LeanBox", "Give feedback on your purchase");
         }
 
         private void SendNotificationTransactionRefunded(string notificationId, string transactionId, string title, string message)
@@ -186,12 +180,12 @@ namespace Sylanex.Mobile.Droid.Plugins
 
             }
 
-            var pendingintent = GetIntent(PendingIntentFlags.CancelCurrent | PendingIntentFlags.UpdateCurrent,
+            var pendingIntent = GetIntent(PendingIntentFlags.CancelCurrent | PendingIntentFlags.UpdateCurrent,
                                           notificationId,
                                           PushNotificationType.TransactionRefunded,
                                           ("notificationValue", transactionId));
             // Build notification
-            BuildNotification(pendingintent, notificationId, title, message);
+            BuildNotification(pendingIntent, notificationId, title, message);
         }
 
         // Shows nothing; it only clears the barcode and total if the payment screen is current.
@@ -213,16 +207,16 @@ namespace Sylanex.Mobile.Droid.Plugins
 
         private void SendNotificationServiceRefill(string notificationId, string title, string body)
         {
-            var pendingintent = GetIntent(PendingIntentFlags.CancelCurrent | PendingIntentFlags.UpdateCurrent, notificationId, PushNotificationType.RefillMobileService);
+            var pendingIntent = GetIntent(PendingIntentFlags.CancelCurrent | PendingIntentFlags.UpdateCurrent, notificationId, PushNotificationType.RefillMobileService);
             // Build notification
-            BuildNotification(pendingintent, notificationId, title, body);
+            BuildNotification(pendingIntent, notificationId, title, body);
         }
 
-        private void SendNotificationBrowser(string notificationId, string title, string message, string urlId)
+        private void SendNotificationBrowser(string notificationId, string title, string message, string url)
         {
-            var pendingintent = GetIntent(PendingIntentFlags.CancelCurrent | PendingIntentFlags.UpdateCurrent, notificationId, PushNotificationType.BrowserUrl, ("notificationValue", urlId));
+            var pendingIntent = GetIntent(PendingIntentFlags.CancelCurrent | PendingIntentFlags.UpdateCurrent, notificationId, PushNotificationType.BrowserUrl, ("notificationValue", url));
             // Build notification
-            BuildNotification(pendingintent, notificationId, title, message);
+            BuildNotification(pendingIntent, notificationId, title, message);
         }
     }
 }
