@@ -107,11 +107,7 @@ namespace Studio.Entities
         {
             get
             {
-                int result;
-
-                result = Override ?? Count ?? 0;
-
-                return result;
+                return Override ?? Count ?? 0;
             }
         }
     }
@@ -126,11 +122,7 @@ namespace Studio.Entities
         {
             get
             {
-                int result;
-
-                result = Reset ?? Override ?? Count;
-
-                return result;
+                return Reset ?? Override ?? Count;
             }
         }
     }
