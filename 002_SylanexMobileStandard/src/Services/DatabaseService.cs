@@ -17,9 +17,9 @@ namespace Sylanex.Mobile.Standard.Services
             get
             {
                 List<Pages> output = new List<Pages>();
-                var _th = new DataAccessHelpers<Pages>(DatabaseOption.Sylanex);
-                output = _th.GetList();
-                _th.Close();
+                var helper = new DataAccessHelpers<Pages>(DatabaseOption.Sylanex);
+                output = helper.GetList();
+                helper.Close();
 
                 return output;
             }
@@ -33,9 +33,9 @@ namespace Sylanex.Mobile.Standard.Services
         {
             get
             {
-                var _th = new DataAccessHelpers<DatabaseProperty>(DatabaseOption.Sylanex);
-                var apikey = _th.GetItemByQuery(c => c.Id == (int)Sylanex.Mobile.Standard.SDK.Models.Enums.AppProperty.ApiKey);
-                _th.Close();
+                var helper = new DataAccessHelpers<DatabaseProperty>(DatabaseOption.Sylanex);
+                var apikey = helper.GetItemByQuery(c => c.Id == (int)Sylanex.Mobile.Standard.SDK.Models.Enums.AppProperty.ApiKey);
+                helper.Close();
 
                 return apikey != null && !string.IsNullOrWhiteSpace(apikey.Value);
             }
@@ -43,9 +43,9 @@ namespace Sylanex.Mobile.Standard.Services
 
         public string Get(AppProperty property)
         {
-            var _th = new DataAccessHelpers<DatabaseProperty>(DatabaseOption.Sylanex);
-            var prop = _th.GetItemByQuery(c => c.Id == (int)property);
-            _th.Close();
+            var helper = new DataAccessHelpers<DatabaseProperty>(DatabaseOption.Sylanex);
+            var prop = helper.GetItemByQuery(c => c.Id == (int)property);
+            helper.Close();
 
             // A missing setting reads as an empty string, so callers cannot tell "never set" from
             // "set to empty".
@@ -54,11 +54,11 @@ namespace Sylanex.Mobile.Standard.Services
 
         public void Set(AppProperty property, string value)
         {
-            var _th = new DataAccessHelpers<DatabaseProperty>(DatabaseOption.Sylanex);
+            var helper = new DataAccessHelpers<DatabaseProperty>(DatabaseOption.Sylanex);
             // Inserts the row when no row has this id yet, otherwise overwrites it, so setting a
             // value works on first run too.
-            _th.Update(new DatabaseProperty { Id = (int)property, Value = value }, p => p.Id == (int)property);
-            _th.Close();
+            helper.Update(new DatabaseProperty { Id = (int)property, Value = value }, p => p.Id == (int)property);
+            helper.Close();
         }
     }
 }
