@@ -50,8 +50,8 @@ namespace Sylanex.Mobile.Standard.Services
             // (the default) runs on other platforms and deletes them in one query.
             Device.OnPlatform(() =>
             {
-                foreach (T _item in _db.Table<T>().Where(query))
-                    _db.Delete(_item);
+                foreach (T item in _db.Table<T>().Where(query))
+                    _db.Delete(item);
             },
                 Default: () =>
                 {
@@ -114,26 +114,26 @@ namespace Sylanex.Mobile.Standard.Services
         /// </summary>
         public static string DatabasePath(DatabaseOption option)
         {
-            var _path = "";
+            var fileName = "";
             switch (option)
             {
                 case DatabaseOption.Sylanex:
                     {
-                        _path = "Sylanex.s3db";
+                        fileName = "Sylanex.s3db";
                     }
                     break;
                 case DatabaseOption.SylanexUser:
                     {
-                        _path = "UserSylanex.s3db";
+                        fileName = "UserSylanex.s3db";
                     }
                     break;
                 case DatabaseOption.SylanexPreference:
                     {
-                        _path = "FoodPreference.s3db";
+                        fileName = "FoodPreference.s3db";
                     }
                     break;
             }
-            return Path.Combine(App.DbPath, _path);
+            return Path.Combine(App.DbPath, fileName);
         }
 
     }
