@@ -31,12 +31,12 @@ namespace Sylanex.Mobile.Standard
         /// Shared state is static and set before the bootstrapper runs, so anything the
         /// bootstrapper reaches can already read instance, DbPath and CurrentAppVersion.
         /// </summary>
-        public App(string path, Type firstPage, string GAKey,string AppName , string AppId, string AppVersion)
+        public App(string path, Type firstPage, string gaKey,string appName , string appId, string appVersion)
         {
             instance = this;
             DbPath = path;
-            CurrentAppVersion = AppVersion;
-            bootstrapper = new Bootstrapper(firstPage, path, GAKey, this, AppId, AppName, AppVersion);
+            CurrentAppVersion = appVersion;
+            bootstrapper = new Bootstrapper(firstPage, path, gaKey, this, appId, appName, appVersion);
             // Handlers are attached before Run so the bootstrapper can raise RootPage, LoginEvent
             // and Services while it runs.
             bootstrapper.RootPage += Bootstrapper_RootPage;
@@ -51,7 +51,7 @@ namespace Sylanex.Mobile.Standard
         /// </summary>
         Dictionary<Type, Type> Bootstrapper_Services()
         {
-            var services = new Dictionary<Type, Type>
+            return new Dictionary<Type, Type>
             {
                 { typeof(StripeService), typeof(IStripeService) },
                 { typeof(CreditCardService), typeof(ICreditCardService)},
@@ -77,7 +77,6 @@ namespace Sylanex.Mobile.Standard
                 { typeof(ImageService), typeof(IImageService)},
                 { typeof(LocationServiceMappingActiveProductService), typeof(ILocationServiceMappingActiveProductService)}
             };
-            return services;
         }
 
         /// <summary>
