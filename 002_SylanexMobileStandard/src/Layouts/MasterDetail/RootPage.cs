@@ -73,7 +73,7 @@ namespace Sylanex.Mobile.Standard.Layouts.MasterDetail
             // request.
             Task.Run(async () =>
             {
-                var _announcementService = CoreAutofacBootstrapper.Container.Resolve<IAnnouncementService>();
+                var announcementService = CoreAutofacBootstrapper.Container.Resolve<IAnnouncementService>();
 
                 // Any platform other than iOS is reported as Android.
                 Studio.Entities.Platform clientPlaform = Studio.Entities.Platform.Android;
@@ -91,7 +91,7 @@ namespace Sylanex.Mobile.Standard.Layouts.MasterDetail
                 {
                     // Any failure here, a request error or a null announcement included, is
                     // swallowed, and no dialog is shown.
-                    var announcement = await _announcementService.GetAnnouncement(clientPlaform, App.CurrentAppVersion);
+                    var announcement = await announcementService.GetAnnouncement(clientPlaform, App.CurrentAppVersion);
                     DateTime dateTime;
                     var isValidDate = DateTime.TryParse(sylanexServices.Database.Get(AppProperty.UpgradeShownOn), out dateTime);
                     // Any version different from the running one, older or newer, brings up the
@@ -202,9 +202,9 @@ namespace Sylanex.Mobile.Standard.Layouts.MasterDetail
                     signOutOption.Message = "Are you sure you want to sign out?";
                     signOutOption.OkText = "Yes";
                     signOutOption.CancelText = "No";
-                    signOutOption.OnAction = (isTrue) =>
+                    signOutOption.OnAction = (confirmed) =>
                     {
-                        if (isTrue)
+                        if (confirmed)
                         {
                             App.IsPaymentViewDisplayed = false;
                             ClearUser();
