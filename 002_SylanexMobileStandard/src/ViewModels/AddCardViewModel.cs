@@ -275,11 +275,11 @@ namespace Sylanex.Mobile.Standard.ViewModels
                 return false;
             }
 
-            DateTime Currentdate = DateTime.Now;
+            DateTime currentDate = DateTime.Now;
 
             // The expiry month itself is accepted. With the current date in May 2025, 05/2025
             // passes, while 04/2025 and any 2024 date are rejected.
-            if ((cardDate.Year == Currentdate.Year && cardDate.Month < Currentdate.Month) || cardDate.Year < Currentdate.Year)
+            if ((cardDate.Year == currentDate.Year && cardDate.Month < currentDate.Month) || cardDate.Year < currentDate.Year)
             {
                 displayError(dialogs, "Please enter a valid expiration date", "Card Expiration Date");
                 return false;

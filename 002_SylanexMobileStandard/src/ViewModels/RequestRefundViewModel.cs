@@ -65,7 +65,7 @@ namespace Sylanex.Mobile.Standard.ViewModels
                     }
                     if(canContinue)
                     {
-                        var UserId = sylanexServices.Database.Get(AppProperty.Id);
+                        var userId = sylanexServices.Database.Get(AppProperty.Id);
                         var error = 0;
                         try
                         {
@@ -109,7 +109,7 @@ namespace Sylanex.Mobile.Standard.ViewModels
                                         // chosen reason and OtherReason. OtherReason may be null
                                         // or empty when the reason is not Other, leaving only " -
                                         // " at the end.
-                                        container.Resolve<ISmsService>().SendSMS("5550100199", "Hi this is " + sylanexServices.Database.Get(AppProperty.FirstName) + " " + sylanexServices.Database.Get(AppProperty.Surname) + " ID : " + UserId + " at " + sylanexServices.Database.Get(AppProperty.BranchName) + ", i would like to request a refund because of " + selectOption.ToString() + " - " + OtherReason);
+                                        container.Resolve<ISmsService>().SendSMS("5550100199", "Hi this is " + sylanexServices.Database.Get(AppProperty.FirstName) + " " + sylanexServices.Database.Get(AppProperty.Surname) + " ID : " + userId + " at " + sylanexServices.Database.Get(AppProperty.BranchName) + ", i would like to request a refund because of " + selectOption.ToString() + " - " + OtherReason);
                                         await sylanexServices.UserDialogs.AlertAsync("Your request was sent");
                                     }
                                     catch(Exception)
