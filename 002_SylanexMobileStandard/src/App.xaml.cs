@@ -3,16 +3,13 @@ using System.Collections.Generic;
 using System.Reflection;
 using System.Threading.Tasks;
 using Autofac;
-using ImageCircle.Forms.Plugin.Abstractions;
 using Sylanex.Mobile.Standard.Layouts.MasterDetail;
 using Sylanex.Mobile.Standard.SDK.Mvvm;
 using Sylanex.Mobile.Standard.SDK.Services;
-using Sylanex.Mobile.Standard.Views;
 using Studio.Client.Api;
 using Studio.Client.Api.Models;
 using Studio.Entities;
 using Xamarin.Forms;
-using Xamarin.Forms.Xaml;
 
 namespace Sylanex.Mobile.Standard
 {

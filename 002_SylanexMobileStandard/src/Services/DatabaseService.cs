@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Linq.Expressions;
 using Sylanex.Mobile.Standard.SDK.Models.DataModels;
 using Sylanex.Mobile.Standard.SDK.Models.Enums;
 using Sylanex.Mobile.Standard.SDK.Services;

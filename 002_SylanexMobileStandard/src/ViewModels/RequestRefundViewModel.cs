@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Acr.UserDialogs;
 using Autofac;
 using Sylanex.Mobile.Standard.SDK.Models.Enums;
 using Sylanex.Mobile.Standard.SDK.Mvvm;

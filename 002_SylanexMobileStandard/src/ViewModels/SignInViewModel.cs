@@ -1,11 +1,9 @@
-using Acr.UserDialogs;
 using Autofac;
 using Sylanex.Mobile.Standard.SDK.Models.Enums;
 using Sylanex.Mobile.Standard.SDK.Mvvm;
 using Sylanex.Mobile.Standard.SDK.Mvvm.Attributes;
 using Sylanex.Mobile.Standard.SDK.Services;
 using Plugin.XamJam.Screen;
-using Studio.Client.Api;
 using Studio.Client.Api.Exceptions;
 using System;
 using System.Windows.Input;

@@ -1,6 +1,5 @@
 using Sylanex.Mobile.Standard.SDK.Controls;
 using Xamarin.Forms;
-using Xamarin.Forms.Xaml;
 
 namespace Sylanex.Mobile.Standard.Views
 {

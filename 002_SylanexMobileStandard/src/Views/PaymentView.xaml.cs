@@ -6,7 +6,6 @@ using Sylanex.Mobile.Standard.SDK.Mvvm;
 using Sylanex.Mobile.Standard.SDK.Services;
 using Studio.Client.Api;
 using Xamarin.Forms;
-using Xamarin.Forms.Xaml;
 
 namespace Sylanex.Mobile.Standard.Views
 {

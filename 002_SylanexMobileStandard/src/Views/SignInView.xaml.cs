@@ -1,9 +1,7 @@
 using System;
-using Sylanex.Mobile.Standard.SDK.Controls;
 using Sylanex.Mobile.Standard.SDK.Mvvm;
 
 using Xamarin.Forms;
-using Xamarin.Forms.Xaml;
 
 namespace Sylanex.Mobile.Standard.Views
 {

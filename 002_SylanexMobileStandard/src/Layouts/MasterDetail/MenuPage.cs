@@ -1,8 +1,6 @@
-using Autofac;
 using ImageCircle.Forms.Plugin.Abstractions;
 using Sylanex.Mobile.Standard.SDK.Extentions;
 using Sylanex.Mobile.Standard.SDK.Models.Enums;
-using Sylanex.Mobile.Standard.SDK.Mvvm;
 using Sylanex.Mobile.Standard.SDK.Services;
 using Sylanex.Mobile.Standard.ViewModels;
 using System;

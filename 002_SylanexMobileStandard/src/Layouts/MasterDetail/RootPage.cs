@@ -1,6 +1,5 @@
 using Acr.UserDialogs;
 using Autofac;
-using Sylanex.Mobile.Standard.SDK.Extentions;
 using Sylanex.Mobile.Standard.SDK.Models.Enums;
 using Sylanex.Mobile.Standard.SDK.Mvvm;
 using Sylanex.Mobile.Standard.SDK.Services;
@@ -10,7 +9,6 @@ using Studio.Client.Api;
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Net.Http.Headers;
 using System.Reflection;
 using System.Threading.Tasks;
 using Xamarin.Forms;
