@@ -29,8 +29,8 @@ namespace Studio.Tests
             Store.Set(AppProperty.AccessToken, " ");
 
             var app = Start();
-            Assert.Equal("ana@example.com", Store.Get(AppProperty.EmailAddress));
-            Assert.Equal("", Store.Get(AppProperty.LastAppCellId));
+            Assert.Equal("ana@example.com", Store.Get(AppProperty.Email));
+            Assert.Equal("", Store.Get(AppProperty.LocationId));
             Assert.False(Store.IsAuthenticated);
             Assert.IsType<WelcomeView>(app.MainPage);
         }

@@ -181,14 +181,14 @@ namespace Studio.Tests
             FirebaseInstanceId.Instance.Token = "token-2";
             new MyFirebaseIIDService().OnTokenRefresh();
             var database = new DatabaseService();
-            Assert.Equal(("token-2", "2.0"), (database.Get(AppProperty.InstanceId), database.Get(AppProperty.AppVersion)));
+            Assert.Equal(("token-2", "2.0"), (database.Get(AppProperty.FcmToken), database.Get(AppProperty.AppVersion)));
             Start(typeof(SplashActivity));
             WaitFor(() => database.Get(AppProperty.DeviceId) != "");
             Assert.Equal("token-2", Server(s => s.Devices.Single().Token));
 
             FirebaseInstanceId.Instance.Token = "token-3";
             new MyFirebaseIIDService().OnTokenRefresh();
-            Assert.Equal("token-3", database.Get(AppProperty.InstanceId));
+            Assert.Equal("token-3", database.Get(AppProperty.FcmToken));
             WaitFor(() => Server(s => s.Devices.Single().Token) == "token-3");
             Assert.Equal(database.Get(AppProperty.DeviceId), Server(s => s.Devices.Single().Id.ToString()));
         }

@@ -241,7 +241,7 @@ namespace Studio.Tests
             Assert.Equal(new bool?[] { false, true }, UserDialogs.Shown.Where(d => d.Kind == "Confirm").Select(d => d.Answer));
             Assert.IsType<WelcomeView>(app.MainPage);
             Assert.False(Store.IsAuthenticated);
-            Assert.Equal(new[] { "", "", "" }, new[] { AppProperty.RefreshToken, AppProperty.Email, AppProperty.Name }.Select(Store.Get));
+            Assert.Equal(new[] { "", "", "" }, new[] { AppProperty.RefreshToken, AppProperty.Email, AppProperty.FirstName }.Select(Store.Get));
             Assert.True(string.IsNullOrEmpty(BaseService.AccessToken));
         }
 

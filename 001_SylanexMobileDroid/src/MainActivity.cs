@@ -144,7 +144,7 @@ namespace Sylanex.Mobile.Droid
                 {
                     // Register App to FCM with actual App Cell Id by Application Property
                     var sylanexServices = CoreAutofacBootstrapper.Container.Resolve<ISylanexServices>();
-                    var appCellId = sylanexServices.Database.Get(AppProperty.LastAppCellId);
+                    var appCellId = sylanexServices.Database.Get(AppProperty.LocationId);
                     // The topic is built from the stored cell id, e.g. "12" gives "location-12".
                     // It is skipped when no id is stored.
                     if (!String.IsNullOrEmpty(appCellId))

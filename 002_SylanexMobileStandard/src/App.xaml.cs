@@ -108,7 +108,7 @@ namespace Sylanex.Mobile.Standard
                 try
                 {
                     var sylanexService = CoreAutofacBootstrapper.Container.Resolve<ISylanexServices>();
-                    if (!string.IsNullOrWhiteSpace(sylanexService.Database.Get(SDK.Models.Enums.AppProperty.AuthenticationToken)))
+                    if (!string.IsNullOrWhiteSpace(sylanexService.Database.Get(SDK.Models.Enums.AppProperty.AccessToken)))
                     {
                         // Awaited here, unlike at start-up, so the menu is built after the profile
                         // values are stored.
@@ -174,7 +174,7 @@ namespace Sylanex.Mobile.Standard
 
                             // Raw image bytes are kept as Base64 text because the store holds
                             // strings.
-                            sylanexService.Database.Set(SDK.Models.Enums.AppProperty.UserImage, Convert.ToBase64String(response.ImageData));
+                            sylanexService.Database.Set(SDK.Models.Enums.AppProperty.UserPhoto, Convert.ToBase64String(response.ImageData));
                         }
                         catch (Exception) { }
                     }

@@ -28,7 +28,7 @@ namespace Sylanex.Mobile.Droid.Plugins
             // The service may run with no activity started, so the store is set up here too.
             Local.DatabaseSetup.Init();
             DatabaseService databaseService = new DatabaseService();
-            databaseService.Set(AppProperty.InstanceId, token);
+            databaseService.Set(AppProperty.FcmToken, token);
             databaseService.Set(AppProperty.AppVersion, versionName);
             DeviceRegistrationService.UpdateDeviceRegistration();
         }

@@ -25,7 +25,7 @@ namespace Sylanex.Mobile.Standard.Services
         }
 
         /// <summary>
-        /// Signed in means a stored access key row exists and holds non-blank text; a row with only
+        /// Signed in means a stored access token row exists and holds non-blank text; a row with only
         /// whitespace counts as signed out.
         /// </summary>
         public bool IsAuthenticated
@@ -33,10 +33,10 @@ namespace Sylanex.Mobile.Standard.Services
             get
             {
                 var helper = new DataAccessHelpers<DatabaseProperty>(DatabaseOption.Sylanex);
-                var apikey = helper.GetItemByQuery(c => c.Id == (int)Sylanex.Mobile.Standard.SDK.Models.Enums.AppProperty.ApiKey);
+                var accessToken = helper.GetItemByQuery(c => c.Id == (int)Sylanex.Mobile.Standard.SDK.Models.Enums.AppProperty.AccessToken);
                 helper.Close();
 
-                return apikey != null && !string.IsNullOrWhiteSpace(apikey.Value);
+                return accessToken != null && !string.IsNullOrWhiteSpace(accessToken.Value);
             }
         }
 

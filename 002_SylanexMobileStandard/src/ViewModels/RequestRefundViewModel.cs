@@ -49,7 +49,7 @@ namespace Sylanex.Mobile.Standard.ViewModels
                 sylanexServices.UserDialogs.ShowLoading("Loading...");
                 // Nothing is submitted when no email address is stored, because the success
                 // message quotes it back to the user.
-                var emailAddress = sylanexServices.Database.Get(AppProperty.EmailAddress);
+                var emailAddress = sylanexServices.Database.Get(AppProperty.Email);
                 if (!string.IsNullOrWhiteSpace(emailAddress))
                 {
                     var canContinue = true;
@@ -64,7 +64,7 @@ namespace Sylanex.Mobile.Standard.ViewModels
                     }
                     if(canContinue)
                     {
-                        var userId = sylanexServices.Database.Get(AppProperty.Id);
+                        var userId = sylanexServices.Database.Get(AppProperty.UserId);
                         var error = 0;
                         try
                         {
@@ -108,7 +108,7 @@ namespace Sylanex.Mobile.Standard.ViewModels
                                         // chosen reason and OtherReason. OtherReason may be null
                                         // or empty when the reason is not Other, leaving only " -
                                         // " at the end.
-                                        container.Resolve<ISmsService>().SendSMS("5550100199", "Hi this is " + sylanexServices.Database.Get(AppProperty.FirstName) + " " + sylanexServices.Database.Get(AppProperty.Surname) + " ID : " + userId + " at " + sylanexServices.Database.Get(AppProperty.BranchName) + ", i would like to request a refund because of " + selectOption.ToString() + " - " + OtherReason);
+                                        container.Resolve<ISmsService>().SendSMS("5550100199", "Hi this is " + sylanexServices.Database.Get(AppProperty.FirstName) + " " + sylanexServices.Database.Get(AppProperty.LastName) + " ID : " + userId + " at " + sylanexServices.Database.Get(AppProperty.BranchName) + ", i would like to request a refund because of " + selectOption.ToString() + " - " + OtherReason);
                                         await sylanexServices.UserDialogs.AlertAsync("Your request was sent");
                                     }
                                     catch(Exception)

@@ -108,7 +108,7 @@ namespace Sylanex.Mobile.Standard.ViewModels
 
             // Prefills the last stored display name. A blank or whitespace value leaves Email
             // unset rather than showing an empty field.
-            var email = this.sylanexServices.Database.Get(AppProperty.DisplayName);
+            var email = this.sylanexServices.Database.Get(AppProperty.Email);
             if (!String.IsNullOrWhiteSpace(email))
             {
                 Email = email;
@@ -150,8 +150,8 @@ namespace Sylanex.Mobile.Standard.ViewModels
                                 // view refresh, because the refreshed view reads them from the
                                 // database.
                                 this.sylanexServices.Database.Set(AppProperty.UserId, authenticateResponse.UserId);
-                                this.sylanexServices.Database.Set(AppProperty.DisplayName, authenticateResponse.userName);
-                                this.sylanexServices.Database.Set(AppProperty.Token, authenticateResponse.access_token);
+                                this.sylanexServices.Database.Set(AppProperty.Email, authenticateResponse.userName);
+                                this.sylanexServices.Database.Set(AppProperty.AccessToken, authenticateResponse.access_token);
                                 this.sylanexServices.Database.Set(AppProperty.RefreshToken, authenticateResponse.refresh_token);
                                 this.sylanexServices.Database.Set(AppProperty.CompanyName, Studio.Client.Api.BaseService.SubdomainName);
 

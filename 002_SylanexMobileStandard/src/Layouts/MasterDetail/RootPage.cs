@@ -37,7 +37,7 @@ namespace Sylanex.Mobile.Standard.Layouts.MasterDetail
             // Name and e-mail are read once here; the header labels do not change if these values
             // change later.
             var userEmail = sylanexServices.Database.Get(AppProperty.Email);
-            var userName = sylanexServices.Database.Get(AppProperty.Name);
+            var userName = sylanexServices.Database.Get(AppProperty.FirstName);
 
             menuPage = new MenuPage(sylanexServices
                    , views
@@ -251,8 +251,8 @@ namespace Sylanex.Mobile.Standard.Layouts.MasterDetail
             sylanexServices.Database.Set(AppProperty.AccessToken, "");
             sylanexServices.Database.Set(AppProperty.RefreshToken, "");
             sylanexServices.Database.Set(AppProperty.Email, "");
-            sylanexServices.Database.Set(AppProperty.Name, "");
-            sylanexServices.Database.Set(AppProperty.MobileNumber, "");
+            sylanexServices.Database.Set(AppProperty.FirstName, "");
+            sylanexServices.Database.Set(AppProperty.PhoneNumber, "");
             sylanexServices.Database.Set(AppProperty.UserPhoto, "");
             sylanexServices.Database.Set(AppProperty.RecentMenuId, "");
         }
