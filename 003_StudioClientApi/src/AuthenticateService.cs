@@ -44,8 +44,7 @@ namespace Studio.Client.Api
                 // returned to the caller without being stored.
                 if (response.StatusCode == System.Net.HttpStatusCode.OK)
                 {
-                    var authResponse = JsonConvert.DeserializeObject<AuthResponse>(await response.Content.ReadAsStringAsync());
-                    return authResponse;
+                    return JsonConvert.DeserializeObject<AuthResponse>(await response.Content.ReadAsStringAsync());
                 }
                 
                 // On a 400, the server's error_description text is passed up to the caller as the
@@ -105,8 +104,7 @@ namespace Studio.Client.Api
 
             if (response.StatusCode == System.Net.HttpStatusCode.OK)
             {
-                var authResponse = JsonConvert.DeserializeObject<AuthResponse>(await response.Content.ReadAsStringAsync());
-                return authResponse;
+                return JsonConvert.DeserializeObject<AuthResponse>(await response.Content.ReadAsStringAsync());
             }
             return null;
         }

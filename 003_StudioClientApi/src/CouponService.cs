@@ -30,8 +30,7 @@ namespace Studio.Client.Api
 
         public async Task<Coupon> GetCoupon(string couponCode, long locationId, long userId)
         {
-            var response = await Request<Coupon>($"coupon/GetCoupon/{couponCode}/{locationId}/{userId}", HttpMethod.Get);
-            return response;
+            return await Request<Coupon>($"coupon/GetCoupon/{couponCode}/{locationId}/{userId}", HttpMethod.Get);
         }
 
         /// <summary>
@@ -40,8 +39,7 @@ namespace Studio.Client.Api
         /// </summary>
         public async Task<Coupon> GetCoupon(string couponCode, long locationId, string last4Digits, string first4Digits)
         {
-            var response = await Request<Coupon>($"coupon/GetCoupon/{couponCode}/{locationId}/{last4Digits}/{first4Digits}", HttpMethod.Get);
-            return response;
+            return await Request<Coupon>($"coupon/GetCoupon/{couponCode}/{locationId}/{last4Digits}/{first4Digits}", HttpMethod.Get);
         }
 
         public async Task<IList<Coupon>> GetCreditCardCoupons(long locationId, string last4Digits, string first4Digits)

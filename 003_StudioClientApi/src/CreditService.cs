@@ -22,8 +22,7 @@ namespace Studio.Client.Api
             // well-formed but all-zero ID reaches the else branch.
             if (Guid.Parse(barcode) != Guid.Empty)
             {
-                var credit = await Request<CustomerCredit>($"CustomerCredit?id={barcode}", HttpMethod.Get);
-                return credit;
+                return await Request<CustomerCredit>($"CustomerCredit?id={barcode}", HttpMethod.Get);
             }
             else
             {
@@ -33,9 +32,7 @@ namespace Studio.Client.Api
         public async Task<List<CustomerCredit>> GetDriverQrCodes()
         {
             // The credit type is fixed at 2 in the query.
-            var credit = await Request<List<CustomerCredit>>($"CustomerCredit?CreditType=2", HttpMethod.Get);
-
-            return credit;
+            return await Request<List<CustomerCredit>>($"CustomerCredit?CreditType=2", HttpMethod.Get);
         }
     }
 }

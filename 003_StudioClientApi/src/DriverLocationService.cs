@@ -22,8 +22,7 @@ namespace Studio.Client.Api
         }
         public async Task<LocationServicesModel> GetLocationServicesModel(long locationId)
         {
-            var result = await Request<LocationServicesModel>($"ServicesModel?locationId={locationId}", HttpMethod.Get);
-            return result;
+            return await Request<LocationServicesModel>($"ServicesModel?locationId={locationId}", HttpMethod.Get);
         }
 
         public async Task UpdateDriverTaskResult(DriverTaskResult result)
