@@ -89,14 +89,14 @@ namespace Studio.Client.Api
         /// The refresh uses the current static SubdomainName, and it returns null on any status
         /// other than 200 instead of throwing.
         /// </summary>
-        public async Task<AuthResponse> RefreshAuthToken(string RefreshToken)
+        public async Task<AuthResponse> RefreshAuthToken(string refreshToken)
         {
             using var httpClient = new HttpClient { BaseAddress = new Uri($"{BaseURL}") };
             var req = new HttpRequestMessage(HttpMethod.Post, "Token");
             req.Content = new FormUrlEncodedContent(new List<KeyValuePair<string, string>>
                     {
                         new KeyValuePair<string, string>("grant_type", "refresh_token"),
-                        new KeyValuePair<string, string>("refresh_token", RefreshToken),
+                        new KeyValuePair<string, string>("refresh_token", refreshToken),
                         new KeyValuePair<string, string>("Accept","application/json")
                     });
 

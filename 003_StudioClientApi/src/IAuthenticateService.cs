@@ -6,6 +6,6 @@ namespace Studio.Client.Api
     public interface IAuthenticateService
     {
         Task<AuthResponse> Login(string companyName, string username, string password);
-        Task<AuthResponse> RefreshAuthToken(string RefreshToken);
+        Task<AuthResponse> RefreshAuthToken(string refreshToken);
     }
 }
