@@ -29,9 +29,8 @@ namespace Studio.Client.Api
                 Amount = amount
             };
 
-            // The doubled semicolon is only an empty statement.
             var response = await Request<CustomerCreditResponseBindingModel>("customercredit", HttpMethod.Post,
-                    bindingModel); ;
+                    bindingModel);
             // This throws if the response deserialized to null.
             return (response.Credit, response.Result);
         }
