@@ -1,4 +1,3 @@
-using System;
 using System.Threading.Tasks;
 using System.Net.Http;
 using Studio.Entities;

@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Net.Http;
-using System.Net.Http.Headers;
 using System.Threading.Tasks;
 using Studio.Client.Api.Exceptions;
-using Studio.Entities;
 using Newtonsoft.Json;
 using Studio.Entities.Pcl.Authenticate;
 using Core = Studio.Core;

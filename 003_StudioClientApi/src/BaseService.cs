@@ -1,12 +1,9 @@
 using System;
 using System.Net.Http;
-using System.Net.Http.Headers;
 using System.Text;
 using System.Threading.Tasks;
 using Newtonsoft.Json;
 using Studio.Client.Api.Exceptions;
-using Studio.Entities;
-using Studio.Entities.Pcl.Authenticate;
 using Core = Studio.Core;
 
 namespace Studio.Client.Api

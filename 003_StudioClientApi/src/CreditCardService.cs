@@ -1,12 +1,8 @@
-using System;
 using System.Collections.Generic;
 using System.Net.Http;
 using System.Threading.Tasks;
-using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Studio.Entities;
-using Studio.Entities.Pcl.Authenticate;
-using Core = Studio.Core;
 
 namespace Studio.Client.Api
 {

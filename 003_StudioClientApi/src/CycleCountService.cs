@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Net.Http;
 using System.Threading.Tasks;
-using Studio.Client.Api.Exceptions;
 using Studio.Entities;
-using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 namespace Studio.Client.Api
 {

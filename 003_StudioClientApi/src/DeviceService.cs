@@ -1,9 +1,6 @@
-using System;
 using System.Net.Http;
 using System.Threading.Tasks;
-using Newtonsoft.Json;
 using Studio.Entities;
-using Core = Studio.Core;
 
 namespace Studio.Client.Api
 {

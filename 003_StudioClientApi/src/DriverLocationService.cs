@@ -1,12 +1,8 @@
-using System;
 using System.Collections.Generic;
 using System.Net.Http;
 using System.Threading.Tasks;
-using Studio.Client.Api.Exceptions;
-using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Studio.Entities;
-using Core = Studio.Core;
 namespace Studio.Client.Api
 {
     public class DriverLocationService : BaseService, IDriverLocationService

@@ -1,7 +1,5 @@
-using System;
 using System.Net.Http;
 using System.Threading.Tasks;
-using Newtonsoft.Json;
 using Studio.Entities;
 
 namespace Studio.Client.Api
