@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Net.Http;
-using System.Net.Http.Headers;
 using System.Threading.Tasks;
 using Studio.Client.Api.Exceptions;
-using Studio.Entities;
 using Newtonsoft.Json;
 using Studio.Entities.Pcl.Authenticate;
 using Core = Studio.Core;
@@ -44,8 +42,7 @@ namespace Studio.Client.Api
                 // returned to the caller without being stored.
                 if (response.StatusCode == System.Net.HttpStatusCode.OK)
                 {
-                    var authResponse = JsonConvert.DeserializeObject<AuthResponse>(await response.Content.ReadAsStringAsync());
-                    return authResponse;
+                    return JsonConvert.DeserializeObject<AuthResponse>(await response.Content.ReadAsStringAsync());
                 }
                 
                 // On a 400, the server's error_description text is passed up to the caller as the
@@ -90,14 +87,14 @@ namespace Studio.Client.Api
         /// The refresh uses the current static SubdomainName, and it returns null on any status
         /// other than 200 instead of throwing.
         /// </summary>
-        public async Task<AuthResponse> RefreshAuthToken(string RefreshToken)
+        public async Task<AuthResponse> RefreshAuthToken(string refreshToken)
         {
             using var httpClient = new HttpClient { BaseAddress = new Uri($"{BaseURL}") };
             var req = new HttpRequestMessage(HttpMethod.Post, "Token");
             req.Content = new FormUrlEncodedContent(new List<KeyValuePair<string, string>>
                     {
                         new KeyValuePair<string, string>("grant_type", "refresh_token"),
-                        new KeyValuePair<string, string>("refresh_token", RefreshToken),
+                        new KeyValuePair<string, string>("refresh_token", refreshToken),
                         new KeyValuePair<string, string>("Accept","application/json")
                     });
 
@@ -105,8 +102,7 @@ namespace Studio.Client.Api
 
             if (response.StatusCode == System.Net.HttpStatusCode.OK)
             {
-                var authResponse = JsonConvert.DeserializeObject<AuthResponse>(await response.Content.ReadAsStringAsync());
-                return authResponse;
+                return JsonConvert.DeserializeObject<AuthResponse>(await response.Content.ReadAsStringAsync());
             }
             return null;
         }

@@ -1,9 +1,6 @@
-using System;
 using System.Collections.Generic;
 using System.Net.Http;
 using System.Threading.Tasks;
-using Studio.Client.Api.Exceptions;
-using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Studio.Entities;
 namespace Studio.Client.Api
@@ -29,9 +26,8 @@ namespace Studio.Client.Api
                 Amount = amount
             };
 
-            // The doubled semicolon is only an empty statement.
             var response = await Request<CustomerCreditResponseBindingModel>("customercredit", HttpMethod.Post,
-                    bindingModel); ;
+                    bindingModel);
             // This throws if the response deserialized to null.
             return (response.Credit, response.Result);
         }

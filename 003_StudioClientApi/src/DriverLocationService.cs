@@ -1,12 +1,8 @@
-using System;
 using System.Collections.Generic;
 using System.Net.Http;
 using System.Threading.Tasks;
-using Studio.Client.Api.Exceptions;
-using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Studio.Entities;
-using Core = Studio.Core;
 namespace Studio.Client.Api
 {
     public class DriverLocationService : BaseService, IDriverLocationService
@@ -22,8 +18,7 @@ namespace Studio.Client.Api
         }
         public async Task<LocationServicesModel> GetLocationServicesModel(long locationId)
         {
-            var result = await Request<LocationServicesModel>($"ServicesModel?locationId={locationId}", HttpMethod.Get);
-            return result;
+            return await Request<LocationServicesModel>($"ServicesModel?locationId={locationId}", HttpMethod.Get);
         }
 
         public async Task UpdateDriverTaskResult(DriverTaskResult result)
