@@ -27,8 +27,7 @@ namespace Studio.Client.Api
         }
         public async Task<List<CustomerCredit>> GetDriverQrCodes()
         {
-            // The credit type is fixed at 2 in the query.
-            return await Request<List<CustomerCredit>>($"CustomerCredit?CreditType=2", HttpMethod.Get);
+            return await Request<List<CustomerCredit>>($"CustomerCredit?CreditType={(int)CreditType.Waste_Or_Expired_Product}", HttpMethod.Get);
         }
     }
 }
